@@ -1,0 +1,318 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using System.Xml;
+using System.IO;
+using System;
+using System.Net;
+
+/// <summary>
+/// Holds the game settings. parseDefaultXML fills the structs assigned in the Inspector from
+/// defaultXml, then starts DownloadDataBase.
+/// </summary>
+public class AirlineDataBase : MonoBehaviour
+{
+	/// <summary>
+	/// This is set in Awake, so other scripts can read it only after this object has awoken.
+	/// </summary>
+	public static AirlineDataBase instance;
+
+	public BuildingDataStruct[] structToUse;
+	public PilotsDataStruct pilotsStructToUse;
+	public PlanesDataStruct planesStructToUse;
+	public FlightTimeDataStruct[] flightTimesStructToUse;
+	public TextAsset defaultXml;
+
+	private string pilotsPath = "//Database/Strings/Pilots";
+	private string planesPath = "//Database/Strings/Planes";
+	private string flightTimesPath = "//Database/Strings/FlightTimes";
+
+	private int numberOfDestinations = 10;
+	private string url = "https://storage.example/database/textXmLv2.xml";
+
+	void Awake ()
+	{
+		instance = this;
+	}
+
+	/// <summary>
+	/// Coroutine. When there is no connection or the download fails, callback runs here. After a
+	/// successful download it is passed on to parseXml.
+	/// </summary>
+	public IEnumerator DownloadDataBase (Action callback = null)
+	{
+		// GetHtmlFromUri blocks the calling thread. An empty result means the request threw or
+		// returned a status outside 200–298, and it is treated as no connection.
+		string HtmlText = GetHtmlFromUri ("http://google.com");
+
+		if (HtmlText == "") {
+			Debug.Log ("no connection");
+			if (callback != null)
+				callback ();
+		} else {
+			Debug.Log ("downloading");
+			WWW download = new WWW (url);
+
+			while (!download.isDone) {
+				// Yielding the WWW itself makes Unity resume this coroutine once the request
+				// completes.
+				yield return download;
+			}
+
+			// A download that finished but received zero bytes is handled as a failure.
+			if (download.isDone && download.bytesDownloaded > 0) {
+				Debug.Log ("finishdownloading");
+				string xml = download.text;
+
+				parseXml (xml, callback);
+			} else {
+				Debug.Log ("download failed");
+				if (callback != null)
+					callback ();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Values are read by position, each from the next sibling node, so the XML children must stay
+	/// in the order read here. A value that fails to parse becomes 0. Every array written below
+	/// must already be sized in the Inspector.
+	/// </summary>
+	public void parseDefaultXML (Action callback = null)
+	{
+		string xml = defaultXml.text;
+		XmlDocument xmldoc = new XmlDocument ();
+		StringReader sr = new StringReader (xml);
+		xmldoc.Load (sr);
+
+		for (int i = 0; i < structToUse.Length; i++) {
+			// Each building reads its name from the first child, then its cost, time and speed-up
+			// values from the children that follow in a fixed order.
+			XmlNodeList nodeList = xmldoc.SelectNodes (structToUse [i].xmlPathPattern);
+			XmlNode node = nodeList [0].FirstChild;
+			structToUse [i].name = node.InnerXml;
+			node = node.NextSibling;
+
+			int x = 0;
+			int.TryParse (node.InnerXml, out x);
+			structToUse [i].upgradeCosts [0] = x;
+			node = node.NextSibling;
+
+			int y = 0;
+			int.TryParse (node.InnerXml, out y);
+			structToUse [i].upgradeCosts [1] = y;
+			node = node.NextSibling;
+		
+			int z = 0;
+			int.TryParse (node.InnerXml, out z);
+			structToUse [i].upgradeCosts [2] = z;
+			node = node.NextSibling;
+
+			int d = 0;
+			int.TryParse (node.InnerXml, out d);
+			structToUse [i].upgradeCosts [3] = d;
+			node = node.NextSibling;
+
+			int f = 0;
+			int.TryParse (node.InnerXml, out f);
+			structToUse [i].upgradeCosts [4] = f;
+			node = node.NextSibling;
+
+			int A = 0;
+			int.TryParse (node.InnerXml, out A);
+			structToUse [i].upgradeTimes [0] = A;
+			node = node.NextSibling;
+
+			int B = 0;
+			int.TryParse (node.InnerXml, out B);
+			structToUse [i].upgradeTimes [1] = B;
+			node = node.NextSibling;
+
+			int C = 0;
+			int.TryParse (node.InnerXml, out C);
+			structToUse [i].upgradeTimes [2] = C;
+			node = node.NextSibling;
+
+			int D = 0;
+			int.TryParse (node.InnerXml, out D);
+			structToUse [i].upgradeTimes [3] = D;
+			node = node.NextSibling;
+
+			int F = 0;
+			int.TryParse (node.InnerXml, out F);
+			structToUse [i].upgradeTimes [0] = F;
+			node = node.NextSibling;
+
+			int G = 0;
+			int.TryParse (node.InnerXml, out G);
+			structToUse [i].speedUpCosts [0] = G;
+			node = node.NextSibling;
+
+			int H = 0;
+			int.TryParse (node.InnerXml, out H);
+			structToUse [i].speedUpCosts [1] = H;
+			node = node.NextSibling;
+
+			int J = 0;
+			int.TryParse (node.InnerXml, out J);
+			structToUse [i].speedUpCosts [2] = J;
+			node = node.NextSibling;
+
+			int K = 0;
+			int.TryParse (node.InnerXml, out K);
+			structToUse [i].speedUpCosts [3] = K;
+			node = node.NextSibling;
+
+			int L = 0;
+			int.TryParse (node.InnerXml, out L);
+			structToUse [i].speedUpCosts [0] = L;
+		}
+
+		// The first five children are the minimum prices for indices 0–4 and the next five are the
+		// maximum prices. Both arrays need at least five entries.
+		XmlNodeList nod = xmldoc.SelectNodes (pilotsPath);
+		XmlNode pN = nod [0].FirstChild;
+
+		for (int i = 0; i < 5; i++) {
+			int x = 0;
+			int.TryParse (pN.InnerXml, out x);
+			pilotsStructToUse.minPrices [i] = x;
+			pN = pN.NextSibling;
+		}
+		for (int i = 0; i < 5; i++) {
+			int x = 0;
+			int.TryParse (pN.InnerXml, out x);
+			pilotsStructToUse.maxPrices [i] = x;
+			pN = pN.NextSibling;
+		}
+
+		// There is one child per plane, read in the same order as the fields of PlanesDataStruct.
+		XmlNodeList nodes = xmldoc.SelectNodes (planesPath);
+		XmlNode pNodes = nodes [0].FirstChild;
+		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceDash);
+		pNodes = pNodes.NextSibling;
+		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceDC93);
+		pNodes = pNodes.NextSibling;
+		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceB707);
+		pNodes = pNodes.NextSibling;
+		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceB727);
+		pNodes = pNodes.NextSibling;
+		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceA320);
+		pNodes = pNodes.NextSibling;
+		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceB737);
+		pNodes = pNodes.NextSibling;
+		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceA330);
+		pNodes = pNodes.NextSibling;
+		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceB757);
+		pNodes = pNodes.NextSibling;
+		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceB787);
+		pNodes = pNodes.NextSibling;
+		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceB747);
+		pNodes = pNodes.NextSibling;
+		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceA380);
+
+		XmlNodeList nodeListFlightTime = xmldoc.SelectNodes (flightTimesPath);
+		XmlNode nodeLisTimestFlight = nodeListFlightTime [0].FirstChild;
+		for (int i = 0; i < flightTimesStructToUse.Length; i++) {
+			int.TryParse (nodeLisTimestFlight.InnerXml, out flightTimesStructToUse [i].flightTime);
+			// The loop advances only between entries, so it never steps past the last child read.
+			// The XML needs at least as many children as flightTimesStructToUse has entries.
+			if (i != flightTimesStructToUse.Length - 1)
+				nodeLisTimestFlight = nodeLisTimestFlight.NextSibling;
+		}
+
+		// The download starts only after the bundled values are in place, so the defaults exist
+		// even when there is no connection.
+		StartCoroutine (DownloadDataBase (callback));
+	}
+
+	void parseXml (string xml, Action callback = null)
+	{
+		XmlDocument xmldoc = new XmlDocument ();
+		StringReader sr = new StringReader (xml);
+		xmldoc.Load (sr);
+	}
+
+	/// <summary>
+	/// On success this returns the first 80 characters of the response body. If the body is
+	/// shorter, the unread slots stay '\0' and are still appended, so a successful result is always
+	/// 80 characters long. Any exception gives an empty string.
+	/// </summary>
+	public string GetHtmlFromUri (string resource)
+	{
+		string html = string.Empty;
+		HttpWebRequest req = (HttpWebRequest)WebRequest.Create (resource);
+		try {
+			using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse ()) {
+				// The upper bound is exclusive, so status 299 counts as a failure.
+				bool isSuccess = (int)resp.StatusCode < 299 && (int)resp.StatusCode >= 200;
+				if (isSuccess) {
+					using (StreamReader reader = new StreamReader (resp.GetResponseStream ())) {
+						//We are limiting the array to 80 so we don't have
+						//to parse the entire html document feel free to 
+						//adjust (probably stay under 300)
+						char[] cs = new char[80];
+						reader.Read (cs, 0, cs.Length);
+						foreach (char ch in cs) {
+							html += ch;
+						}
+					}
+				}
+			}
+		} catch {
+			return string.Empty;
+		}
+		return html;
+	}
+
+	[System.Serializable]
+	public struct FlightTimeDataStruct
+	{
+		/// <summary>
+		/// Unity serializes an enum by its integer value, so reordering DESTINATION_ENUM changes
+		/// which destination saved data points to.
+		/// </summary>
+		public BuildingComunication.DESTINATION_ENUM destination;
+		public int flightTime;
+
+		public FlightTimeDataStruct (BuildingComunication.DESTINATION_ENUM des, int flightT)
+		{
+			destination = des;
+			flightTime = flightT;
+		}
+	}
+
+	[System.Serializable]
+	public struct BuildingDataStruct
+	{
+		public string xmlPathPattern;
+		public string name;
+		public int[] upgradeCosts;
+		public int[] upgradeTimes;
+		public int[] speedUpCosts;
+	}
+
+	[System.Serializable]
+	public struct PilotsDataStruct
+	{
+		public string xmlPathPattern;
+		public int[] minPrices;
+		public int[] maxPrices;
+	}
+
+	[System.Serializable]
+	public struct PlanesDataStruct
+	{
+		public int priceDash;
+		public int priceDC93;
+		public int priceB707;
+		public int priceB727;
+		public int priceA320;
+		public int priceB737;
+		public int priceA330;
+		public int priceB757;
+		public int priceB787;
+		public int priceB747;
+		public int priceA380;
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Runway building. A finished upgrade does nothing beyond the base level change.
+/// </summary>
+public class BuildingRunway : BuildingBase
+{
+    private const string bName = "RUNWAY";
+
+    public BuildingRunway(Sprite[] bSptires, Image bImg, Image[] animAssets, Sprite underC, Text txt) : base(bName, bSptires, bImg, animAssets, underC, txt)
+    {
+    }
+
+    public override void UpdateComplete()
+    {
+    }
+}

@@ -1,0 +1,522 @@
+using UnityEngine;
+using System.Collections;
+using System.Xml;
+using System.IO;
+using System;
+using System.Net;
+
+/// <summary>
+/// Holds game tuning values. The bundled XML is parsed first, then a downloaded copy, when
+/// reachable, overwrites the same fields.
+/// </summary>
+public class DataBaseXML : MonoBehaviour
+{
+
+    /// <summary>
+    /// Set in Awake, so it points at the last instance to wake.
+    /// </summary>
+    public static DataBaseXML instane;
+
+    //values
+    public int[] missionsTime;
+    public int[] bonusAmounts;
+    public int[] videoAmounts;
+    public int[] skinsAmounts;
+
+    public float[] tierTime;
+    
+
+    //xmlpaths
+    string missionsPath="//Database/Strings/Missions";
+    string bonusPath="//Database/Strings/Bonus";
+    string videoPath="//Database/Strings/Video";
+    string skinsPath="//Database/Strings/Skins";
+    string tierPath="//Database/Strings/Tiers";
+
+    
+    /// <summary>
+    /// Each xmlPathPattern must select an element whose children come in this order: name,
+    /// routeCost, costShow, multiplier, continueCost, flyCost. Children are read by position, not
+    /// by tag name.
+    /// </summary>
+    public PopUpStruct[] structToUse;
+    /// <summary>
+    /// Children are read by position: name, multiplier, continueCost.
+    /// </summary>
+    public MissionStruct[] missionStruct;
+
+
+    [Serializable]
+    public struct PopUpStruct{
+        public string xmlPathPattern;
+        public string name;
+        public int routeCost;
+        public string costShow;
+        public float multiplier;
+        public int continueCost;
+        public int flyCost;
+      
+        
+      
+        
+    }
+    
+    [Serializable]
+    public struct MissionStruct{
+        public string xmlPathPattern;
+        public string name;
+        public float multiplier;
+        public int continueCost;
+      
+        
+    }
+    
+
+    string url="https://downloads.example/textXmLv2.xml";
+    
+    void Awake(){
+         instane = this;
+    }
+    
+	 /// <summary>
+	 /// The callback runs on each exit: no connection, failed download, or after parseXml finishes.
+	 /// </summary>
+	 public IEnumerator DownloadDataBase(System.Action callback = null)
+    {
+        // A synchronous probe that blocks this frame until it answers or fails. An empty result
+        // means no usable connection.
+        string x = GetHtmlFromUri("https://www.baidu.com/");
+        if(x==string.Empty)
+        {
+            Debug.Log("no connection");
+            if (callback != null)
+                callback();
+            yield break;
+        }
+        Debug.Log("downloading");
+        WWW www = new WWW(url);
+
+        while (!www.isDone)
+        {
+            yield return www;
+        }
+
+        // With zero bytes, the values parsed from the bundled XML are kept.
+        if (www.isDone && www.bytesDownloaded > 0)
+        {
+            Debug.Log("finishdownloading");
+
+            string data = www.text;
+            parseXml(data, callback);
+            
+
+        }else
+        {
+            Debug.Log("download failed");
+            if (callback != null)
+                callback();
+        }
+    }
+    
+
+    /// <summary>
+    /// Parses the bundled asset, then starts the download. The callback is passed on, so it fires
+    /// after the download attempt rather than here.
+    /// </summary>
+    public void parseDefaultXML(System.Action callback=null){
+        string data = defaultXml.text;
+        XmlDocument doc1 = new XmlDocument();
+        // Load resolves no external resources.
+        doc1.XmlResolver = null;
+        using(StringReader sr= new StringReader(data))
+        {
+            doc1.Load(sr);
+
+        XmlNodeList nodeList;
+        for( int i=0;i< structToUse.Length;i++)
+        {
+             // Only the first match is read. The path must match at least one element, and that
+             // element needs all six children, or indexing throws.
+             nodeList = doc1.SelectNodes(structToUse[i].xmlPathPattern);
+             XmlNode node = nodeList[0].FirstChild;
+             structToUse[i].name=node.InnerXml;
+
+             node = node.NextSibling;
+             int num = 0;
+             // On failure TryParse leaves 0. The >0 check then keeps the value already in the
+             // field, so a blank or non-positive entry does not overwrite it.
+             Int32.TryParse(node.InnerXml,out num);
+             if(num>0)
+                structToUse[i].routeCost=num;
+
+             node = node.NextSibling;
+             structToUse[i].costShow=node.InnerXml;
+
+             node = node.NextSibling;
+             float number = 0f;
+             // Parsing uses the current culture's number format.
+             float.TryParse(node.InnerXml,out number);
+             if(number>0f)
+                structToUse[i].multiplier=number;
+
+             
+             node = node.NextSibling;
+             int num2 =0;
+             Int32.TryParse(node.InnerXml,out num2);
+             if(num2 >0)
+                structToUse[i].continueCost=num2;
+
+             node = node.NextSibling;
+             int num3 =0;
+             Int32.TryParse(node.InnerXml,out num3);
+             // No >0 check here, so an unparsable or missing value sets flyCost to 0.
+             structToUse[i].flyCost=num3;
+
+             
+
+
+
+        
+        }
+
+         for( int i=0;i< missionStruct.Length;i++)
+        {
+             XmlNodeList nodeList1 = doc1.SelectNodes(missionStruct[i].xmlPathPattern);
+             XmlNode node = nodeList1[0].FirstChild;
+             missionStruct[i].name=node.InnerXml;
+
+             node = node.NextSibling;
+             float number = 0f;
+             float.TryParse(node.InnerXml,out number);
+             if(number>0f)
+                missionStruct[i].multiplier=number;
+
+             
+             node = node.NextSibling;
+             int num2 =0;
+             Int32.TryParse(node.InnerXml,out num2);
+             if(num2 >0)
+                missionStruct[i].continueCost=num2;
+
+             }
+
+             // mission times
+             nodeList = doc1.SelectNodes(missionsPath);
+             XmlNode node1 = nodeList[0].FirstChild;
+             // The array is rebuilt, so the >0 check falls back to 0, not to an earlier value. The
+             // element needs at least 10 children, or node1 becomes null and InnerXml throws.
+             missionsTime=new int [10];
+            
+             for(int i=0;i<missionsTime.Length;i++)
+             {
+                    int x = 0;
+                    Int32.TryParse(node1.InnerXml,out x);
+                    if(x>0)
+                       missionsTime[i]= x;
+                    node1 = node1.NextSibling;
+             }
+
+             //tiers
+              nodeList = doc1.SelectNodes(tierPath);
+             XmlNode node6 = nodeList[0].FirstChild;
+            // Four entries, stored without a >0 check, so zero and negative values pass through.
+            tierTime=new float [4];
+             for(int i=0;i<tierTime.Length;i++)
+             {
+                    float x = 0;
+                    
+                    float.TryParse(node6.InnerXml,out x);
+                       tierTime[i]= x;
+                   
+                   
+                    node6 = node6.NextSibling;
+             }
+
+             //bonus
+             nodeList = doc1.SelectNodes(bonusPath);
+             XmlNode node2 = nodeList[0].FirstChild;
+            
+             // Four children are required. The same positional rule applies to video and skins.
+             bonusAmounts=new int [4];
+            
+             for(int i=0;i<bonusAmounts.Length;i++)
+             {
+                    int x = 0;
+                    
+                    Int32.TryParse(node2.InnerXml,out x);
+                    Debug.Log("bonus : "+x);
+                    if(x>0)
+                       bonusAmounts[i]= x;
+                   
+                   
+                    node2 = node2.NextSibling;
+             }
+
+            //video
+            nodeList = doc1.SelectNodes(videoPath);
+             XmlNode node3 = nodeList[0].FirstChild;
+            
+             videoAmounts=new int [4];
+            
+             for(int i=0;i<videoAmounts.Length;i++)
+             {
+                    int x = 0;
+                    Int32.TryParse(node3.InnerXml,out x);
+                    if(x>0)
+                       videoAmounts[i]= x;
+                    node3 = node3.NextSibling;
+             }
+
+             //skins
+            nodeList = doc1.SelectNodes(skinsPath);
+
+             XmlNode node4 = nodeList[0].FirstChild;
+            
+             skinsAmounts=new int [4];
+            
+             for(int i=0;i<skinsAmounts.Length;i++)
+             {
+                    int x = 0;
+                    Int32.TryParse(node4.InnerXml,out x);
+                    if(x>0)
+                       skinsAmounts[i]= x;
+                   
+                    node4 = node4.NextSibling;
+             }
+
+             // Runs after every field is filled, so downloaded values replace these.
+             StartCoroutine( DownloadDataBase(callback));
+
+             
+        
+
+        
+
+        }
+      
+        
+       
+
+
+
+
+    }
+    
+	 /// <summary>
+	 /// Reads the same layout as parseDefaultXML. Downloaded data must keep the same element paths
+	 /// and child order.
+	 /// </summary>
+	 private void parseXml(string xml, System.Action callback=null)
+    {
+        
+        XmlDocument doc1 = new XmlDocument();
+        doc1.XmlResolver = null;
+        using(StringReader sr= new StringReader(xml))
+        {
+            doc1.Load(sr);
+
+        XmlNodeList nodeList;
+        for( int i=0;i< structToUse.Length;i++)
+        {
+             nodeList = doc1.SelectNodes(structToUse[i].xmlPathPattern);
+             XmlNode node = nodeList[0].FirstChild;
+             structToUse[i].name=node.InnerXml;
+
+             node = node.NextSibling;
+             int num = 0;
+             Int32.TryParse(node.InnerXml,out num);
+             if(num>0)
+                structToUse[i].routeCost=num;
+
+             node = node.NextSibling;
+             structToUse[i].costShow=node.InnerXml;
+
+             node = node.NextSibling;
+             float number = 0f;
+             float.TryParse(node.InnerXml,out number);
+             if(number>0f)
+                structToUse[i].multiplier=number;
+
+             
+             node = node.NextSibling;
+             int num2 =0;
+             Int32.TryParse(node.InnerXml,out num2);
+             if(num2 >0)
+                structToUse[i].continueCost=num2;
+
+             node = node.NextSibling;
+             int num3 =0;
+             Int32.TryParse(node.InnerXml,out num3);
+             structToUse[i].flyCost=num3;
+
+             
+
+
+
+        
+        }
+
+         for( int i=0;i< missionStruct.Length;i++)
+        {
+             XmlNodeList nodeList1 = doc1.SelectNodes(missionStruct[i].xmlPathPattern);
+             XmlNode node = nodeList1[0].FirstChild;
+             missionStruct[i].name=node.InnerXml;
+
+             node = node.NextSibling;
+             float number = 0f;
+             float.TryParse(node.InnerXml,out number);
+             if(number>0f)
+                missionStruct[i].multiplier=number;
+
+             
+             node = node.NextSibling;
+             int num2 =0;
+             Int32.TryParse(node.InnerXml,out num2);
+             if(num2 >0)
+                missionStruct[i].continueCost=num2;
+
+             }
+
+             // mission times
+             nodeList = doc1.SelectNodes(missionsPath);
+             XmlNode node1 = nodeList[0].FirstChild;
+             missionsTime=new int [10];
+            
+             for(int i=0;i<missionsTime.Length;i++)
+             {
+                    int x = 0;
+                    Int32.TryParse(node1.InnerXml,out x);
+                    if(x>0)
+                       missionsTime[i]= x;
+                    node1 = node1.NextSibling;
+             }
+
+             //tiers
+              nodeList = doc1.SelectNodes(tierPath);
+             XmlNode node6 = nodeList[0].FirstChild;
+            tierTime=new float [4];
+             for(int i=0;i<tierTime.Length;i++)
+             {
+                    float x = 0;
+                    
+                    float.TryParse(node6.InnerXml,out x);
+                       tierTime[i]= x;
+                   
+                   
+                    node6 = node6.NextSibling;
+             }
+
+             //bonus
+             nodeList = doc1.SelectNodes(bonusPath);
+             XmlNode node2 = nodeList[0].FirstChild;
+            
+             bonusAmounts=new int [4];
+            
+             for(int i=0;i<bonusAmounts.Length;i++)
+             {
+                    int x = 0;
+                    
+                    Int32.TryParse(node2.InnerXml,out x);
+                    Debug.Log("bonus : "+x);
+                    if(x>0)
+                       bonusAmounts[i]= x;
+                   
+                   
+                    node2 = node2.NextSibling;
+             }
+
+            //video
+            nodeList = doc1.SelectNodes(videoPath);
+             XmlNode node3 = nodeList[0].FirstChild;
+            
+             videoAmounts=new int [4];
+            
+             for(int i=0;i<videoAmounts.Length;i++)
+             {
+                    int x = 0;
+                    Int32.TryParse(node3.InnerXml,out x);
+                    if(x>0)
+                       videoAmounts[i]= x;
+                    node3 = node3.NextSibling;
+             }
+
+             //skins
+            nodeList = doc1.SelectNodes(skinsPath);
+
+             XmlNode node4 = nodeList[0].FirstChild;
+            
+             skinsAmounts=new int [4];
+            
+             for(int i=0;i<skinsAmounts.Length;i++)
+             {
+                    int x = 0;
+                    Int32.TryParse(node4.InnerXml,out x);
+                    if(x>0)
+                       skinsAmounts[i]= x;
+                   
+                    node4 = node4.NextSibling;
+             }
+
+             // Fires only after every section has parsed. An exception above skips it.
+             if(callback!=null)
+                callback();
+        
+
+        
+
+        }
+      
+        
+       
+
+
+
+    }
+
+	/// <summary>
+	/// The bundled fallback. It must share the downloaded file's layout.
+	/// </summary>
+	public TextAsset defaultXml;
+
+	
+	  /// <summary>
+	  /// Returns at most 80 characters of the body, or empty on any exception. A non-2xx status
+	  /// that does not throw also returns empty.
+	  /// </summary>
+	  public string GetHtmlFromUri(string resource)
+    {
+        string html = string.Empty;
+        HttpWebRequest req = (HttpWebRequest)WebRequest.Create(resource);
+        try
+        {
+            using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())
+            {
+                // Accepts 200 through 298. For example, 200 passes and 204 passes.
+                bool isSuccess = (int)resp.StatusCode < 299 && (int)resp.StatusCode >= 200;
+                if (isSuccess)
+                {
+                    using (StreamReader reader = new StreamReader(resp.GetResponseStream()))
+                    {
+                        //We are limiting the array to 80 so we don't have
+                        //to parse the entire html document
+                        char[] cs = new char[80];
+                        // Unfilled slots stay '\0' and are still appended. A 2xx reply therefore
+                        // always yields 80 characters, even with an empty body.
+                        reader.Read(cs, 0, cs.Length);
+                        foreach(char ch in cs)
+                        {
+                            html +=ch;
+                        }
+                    }
+                }
+            }
+        }
+        catch
+        {
+            return string.Empty;
+        }
+        return html;
+    }
+
+
+}
