@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Marks the next tutorial as due after landing.
+/// Marks the takeoff tutorial as done after landing.
 /// </summary>
 public class ActivateNextTutorialScript : MonoBehaviour {
 
@@ -11,8 +11,8 @@ public class ActivateNextTutorialScript : MonoBehaviour {
 
 	public void ActivateAfterLanding()
 	{
-		// The flag is set before okbutton runs, so okbutton already sees nexttutorial as 1.
-		PlayerPrefs.SetInt ("nexttutorial", 1);
+		// splash reads this key and opens the main menu from the next start on.
+		PlayerPrefs.SetInt ("takeofftutorial", 1);
 		logicS.instance.okbutton ();
 	}
 	

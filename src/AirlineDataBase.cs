@@ -33,6 +33,7 @@ public class AirlineDataBase : MonoBehaviour
 	void Awake ()
 	{
 		instance = this;
+		parseDefaultXML ();
 	}
 
 	/// <summary>
@@ -73,14 +74,22 @@ public class AirlineDataBase : MonoBehaviour
 		}
 	}
 
+	public void parseDefaultXML (Action callback = null)
+	{
+		parseXml (defaultXml.text);
+
+		// The download starts only after the bundled values are in place, so the defaults exist
+		// even when there is no connection.
+		StartCoroutine (DownloadDataBase (callback));
+	}
+
 	/// <summary>
 	/// Values are read by position, each from the next sibling node, so the XML children must stay
 	/// in the order read here. A value that fails to parse becomes 0. Every array written below
 	/// must already be sized in the Inspector.
 	/// </summary>
-	public void parseDefaultXML (Action callback = null)
+	void parseXml (string xml, Action callback = null)
 	{
-		string xml = defaultXml.text;
 		XmlDocument xmldoc = new XmlDocument ();
 		StringReader sr = new StringReader (xml);
 		xmldoc.Load (sr);
@@ -140,7 +149,7 @@ public class AirlineDataBase : MonoBehaviour
 
 			int F = 0;
 			int.TryParse (node.InnerXml, out F);
-			structToUse [i].upgradeTimes [0] = F;
+			structToUse [i].upgradeTimes [4] = F;
 			node = node.NextSibling;
 
 			int G = 0;
@@ -165,7 +174,7 @@ public class AirlineDataBase : MonoBehaviour
 
 			int L = 0;
 			int.TryParse (node.InnerXml, out L);
-			structToUse [i].speedUpCosts [0] = L;
+			structToUse [i].speedUpCosts [4] = L;
 		}
 
 		// The first five children are the minimum prices for indices 0–4 and the next five are the
@@ -221,16 +230,8 @@ public class AirlineDataBase : MonoBehaviour
 				nodeLisTimestFlight = nodeLisTimestFlight.NextSibling;
 		}
 
-		// The download starts only after the bundled values are in place, so the defaults exist
-		// even when there is no connection.
-		StartCoroutine (DownloadDataBase (callback));
-	}
-
-	void parseXml (string xml, Action callback = null)
-	{
-		XmlDocument xmldoc = new XmlDocument ();
-		StringReader sr = new StringReader (xml);
-		xmldoc.Load (sr);
+		if (callback != null)
+			callback ();
 	}
 
 	/// <summary>

@@ -48,6 +48,13 @@ public class BuildingBase : MonoBehaviour
 		underConstructionImage = underCSprite;
 		timerText = timerTXT;
 
+		foreach (AirlineDataBase.BuildingDataStruct data in AirlineDataBase.instance.structToUse) {
+			if (data.name == name) {
+				upgradePrices = data.upgradeCosts;
+				upgradeTimes = data.upgradeTimes;
+			}
+		}
+
 		// The level starts at 0 on first run. buildingImages needs a sprite for every level index
 		// used.
 		buildingLevel = PlayerPrefs.GetInt (name + BUILDING_LEVEL, 0);
@@ -88,7 +95,7 @@ public class BuildingBase : MonoBehaviour
 	private void SetUpgradeTime ()
 	{
 		upgradeDate = DateTime.Now;
-		upgradeDate = upgradeDate.AddMinutes (upgradeTimes [buildingLevel - 1]);
+		upgradeDate = upgradeDate.AddMinutes (upgradeTimes [buildingLevel]);
 		PlayerPrefs.SetString (buildingName + UPGRADE_DATE, upgradeDate.ToBinary ().ToString ());
 		isUnderConstruction = true;
 	}
@@ -114,7 +121,7 @@ public class BuildingBase : MonoBehaviour
 		// agree.
 		PlayerPrefs.SetInt (buildingName + BUILDING_LEVEL, buildingLevel + 1);
 		buildingLevel = PlayerPrefs.GetInt (buildingName + BUILDING_LEVEL, 0);
-		buildingImage.sprite = buildingImages [buildingLevel - 1];
+		buildingImage.sprite = buildingImages [buildingLevel];
 		isUnderConstruction = false;
 		timerText.gameObject.SetActive (false);
 		PlayerPrefs.SetInt (buildingName + UNDER_CONSTRUCTION, 0);

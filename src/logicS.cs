@@ -681,7 +681,7 @@ public class logicS : MonoBehaviour
         }
         else if ((whatlevel == "israel - dubai" || whatlevel == "dubai - israel") && PlayerPrefs.GetInt("finishIsraelDubai", 0) != 1)
         {
-            PlayerPrefs.SetInt("finishisraelDubai", 1);
+            PlayerPrefs.SetInt("finishIsraelDubai", 1);
 
             Dictionary<string,string> tutorealEventDetails = new Dictionary<string, string>
 			{

@@ -50,25 +50,25 @@ public class skinsCanvas : MonoBehaviour
 		if (DataBaseXML.instane.skinsAmounts [0] < 1000000) {
 			redMoneyText.text = string.Format ("{0:#,###0}", DataBaseXML.instane.skinsAmounts [0])+"$";
 		} else {
-			redMoneyText.text = ((DataBaseXML.instane.skinsAmounts [0] / 1000000).ToString ("f1"))+"M$";
+			redMoneyText.text = ((DataBaseXML.instane.skinsAmounts [0] / 1000000f).ToString ("f1"))+"M$";
 		}
 
 		if (DataBaseXML.instane.skinsAmounts [1] < 1000000) {
 			greenMoneyText.text = string.Format ("{0:#,###0}", DataBaseXML.instane.skinsAmounts [1])+"$";
 		} else {
-			greenMoneyText.text = ((DataBaseXML.instane.skinsAmounts [1] / 1000000).ToString ("f1"))+"M$";
+			greenMoneyText.text = ((DataBaseXML.instane.skinsAmounts [1] / 1000000f).ToString ("f1"))+"M$";
 		}
 
 		if (DataBaseXML.instane.skinsAmounts [2] < 1000000) {
 			fenvodorMoneyText.text = string.Format ("{0:#,###0}", DataBaseXML.instane.skinsAmounts [2])+"$";
 		} else {
-			fenvodorMoneyText.text = ((DataBaseXML.instane.skinsAmounts [2] / 1000000).ToString ("f1"))+"M$";
+			fenvodorMoneyText.text = ((DataBaseXML.instane.skinsAmounts [2] / 1000000f).ToString ("f1"))+"M$";
 		}
 
 		if (DataBaseXML.instane.skinsAmounts [3] < 1000000) {
 			royalMoneyText.text =  string.Format ("{0:#,###0}", DataBaseXML.instane.skinsAmounts [3])+"$";
 		} else {
-			royalMoneyText.text = ((DataBaseXML.instane.skinsAmounts [3] / 1000000).ToString ("f1"))+"M$";
+			royalMoneyText.text = ((DataBaseXML.instane.skinsAmounts [3] / 1000000f).ToString ("f1"))+"M$";
 		}
 
 		// A missing "color" key counts as blue. The current skin's button is disabled so it can't

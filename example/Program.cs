@@ -1,0 +1,109 @@
+// The example host: the part of the game that Unity plays. It registers the scene set-ups (Scenes.cs), reads the
+// saved PlayerPrefs, loads "splash" (or the scene named on the command line), and turns typed commands into frames,
+// taps, button clicks, keys and axes. PlayerPrefs are saved at the end for the next start.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+static class Program
+{
+	const string Usage = "commands: frames N | wait SECONDS | click OBJECT COMPONENT.METHOD [ARG] | touch OBJECT | key NAME | axis NAME VALUE | set OBJECT COMPONENT.FIELD VALUE | show | pref KEY | quit";
+
+	static int Main (string[] args)
+	{
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		Scenes.Register ();
+		Host.LoadPrefs (Environment.GetEnvironmentVariable ("AIRLINER_PREFS") ?? "playerprefs.json");
+		Host.Load (args.Length > 0 ? string.Join (" ", args) : "splash");
+		string line;
+		while ((line = Console.ReadLine ()) != null && Run (line)) {
+		}
+		PlayerPrefs.Save ();
+		return 0;
+	}
+
+	/// <summary>Words split on spaces; "double quotes" keep a name with spaces, such as "Main Camera".</summary>
+	static List<string> Words (string line)
+	{
+		List<string> words = new List<string> ();
+		string[] parts = line.Trim ().Split ('"');
+		for (int i = 0; i < parts.Length; i++)
+			if (i % 2 == 1)
+				words.Add (parts [i]);
+			else
+				words.AddRange (parts [i].Split (new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries));
+		return words;
+	}
+
+	static GameObject Object (string name)
+	{
+		GameObject go = GameObject.Find (name) ?? Host.FindAny (name);
+		if (go == null)
+			throw new ArgumentException ("no object named " + name);
+		return go;
+	}
+
+	/// <summary>Runs one command; false ends the session. A tap, a click or a key is followed by one frame.</summary>
+	static bool Run (string line)
+	{
+		List<string> w = Words (line);
+		if (w.Count == 0 || w [0].StartsWith ("#"))
+			return true;
+		try {
+			switch (w [0]) {
+			case "quit":
+				return false;
+			case "frames":
+				Host.Frames (int.Parse (w [1]));
+				break;
+			case "wait":
+				Host.Wait (float.Parse (w [1], CultureInfo.InvariantCulture));
+				break;
+			case "click":
+				Host.Click (Object (w [1]), w [2], w.Count > 3 ? w [3] : null);
+				Host.Frame ();
+				break;
+			case "touch":
+				Host.Tap (Object (w [1]));
+				Host.Frame ();
+				break;
+			case "key":
+				Host.Key ((KeyCode)Enum.Parse (typeof(KeyCode), w [1], true));
+				Host.Frame ();
+				break;
+			case "axis":
+				Host.Axis (w [1], float.Parse (w [2], CultureInfo.InvariantCulture));
+				break;
+			case "set":
+				Host.Set (Object (w [1]), w [2], w [3]);
+				break;
+			case "show":
+				Console.WriteLine ("scene: " + Application.loadedLevelName);
+				foreach (UnityEngine.UI.Text t in Host.ActiveTexts ().Where (t => t.text != ""))
+					Console.WriteLine ("  " + t.name + ": " + t.text.Replace ("\n", " / "));
+				break;
+			case "pref":
+				Console.WriteLine (w [1] + " = " + Pref (w [1]));
+				break;
+			default:
+				Console.WriteLine (Usage);
+				break;
+			}
+		} catch (Exception e) {
+			Console.WriteLine ("error: " + e.Message + "\n" + Usage);
+		}
+		return true;
+	}
+
+	static string Pref (string key)
+	{
+		if (!PlayerPrefs.HasKey (key))
+			return "(not set)";
+		if (PlayerPrefs.GetString (key, "\0") != "\0")
+			return "\"" + PlayerPrefs.GetString (key) + "\"";
+		float f = PlayerPrefs.GetFloat (key, float.NaN);
+		return float.IsNaN (f) ? PlayerPrefs.GetInt (key).ToString () : f.ToString (CultureInfo.InvariantCulture);
+	}
+}
