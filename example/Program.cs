@@ -81,6 +81,10 @@ static class Program
 				break;
 			case "show":
 				Console.WriteLine ("scene: " + Application.loadedLevelName);
+				GameObject plane = GameObject.Find ("Cube");
+				if (plane != null)
+					Console.WriteLine ("  plane: x " + plane.transform.position.x.ToString ("F0") + ", height " + plane.transform.position.y.ToString ("F1")
+						+ ", nose " + Mathf.DeltaAngle (0, plane.transform.eulerAngles.z).ToString ("F0"));
 				foreach (UnityEngine.UI.Text t in Host.ActiveTexts ().Where (t => t.text != ""))
 					Console.WriteLine ("  " + t.name + ": " + t.text.Replace ("\n", " / "));
 				break;

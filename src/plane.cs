@@ -99,6 +99,10 @@ public class plane : MonoBehaviour {
 		if(!airborne && speed + speedAdd < minspeed && vy > 0f){
 			vy = 0f;
 		}
+		// Below minspeed the wings lose lift, so a slow or stopped plane still comes down.
+		if(airborne && speed + speedAdd < minspeed){
+			vy = Mathf.Min(vy, -(minspeed - (speed + speedAdd)) / speedmove);
+		}
 		Vector3 pos = transform.position + new Vector3(vx, vy, 0f) * Time.deltaTime;
 		if(pos.y <= finalhight || crush){
 			pos = new Vector3(pos.x, finalhight, pos.z);
