@@ -62,6 +62,15 @@ public static class Scenes
 			made [name].SetActive (false);
 	}
 
+	/// <summary>Puts the objects whose names start with one of the prefixes under a panel, so they show and hide
+	/// with it.</summary>
+	static void Into (string panel, params string[] prefixes)
+	{
+		foreach (KeyValuePair<string, GameObject> item in made.ToList ())
+			if (item.Key != panel && prefixes.Any (p => item.Key.StartsWith (p)))
+				item.Value.transform.SetParent (made [panel].transform);
+	}
+
 	static bool IsArt (Type t)
 	{
 		return t == typeof(GameObject) || t == typeof(AudioClip) || t == typeof(Sprite) || t == typeof(GUISkin) || t == typeof(Texture2D)
@@ -188,6 +197,12 @@ public static class Scenes
 			typeof(Scenes).GetMethod ("Add", BindingFlags.NonPublic | BindingFlags.Static).MakeGenericMethod (pin.Item2).Invoke (null, new object[] { go, 0, new string[0] });
 			Hide (pin.Item1 + " marker");
 		}
+		Into ("routecan", "routeButtons", "costTexts");
+		Into ("missionCan", "lockedIcons", "houreToUnlockTexts", "CoolDownTexts", "priceTexts", "timeText");
+		Into ("bonusPanel", "winBonusTxt", "collect");
+		Into ("Skincan", "Blue", "Red", "Green", "Royal", "Black", "redMoneyText", "greenMoneyText", "fenvodorMoneyText",
+			"royalMoneyText", "moneyTxt");
+		Into ("can", "City1", "City2", "clocktxt", "moneytxt", "FlightCostText", "instractions", "dailyBonusTxt", "bonusImage", "notif");
 		Add<RewardVideoManager> (Make ("_VM"));
 		Add<Prime31IAPManager> (Make ("IAP"));
 		Add<LoadingManager> (Make ("LoadingManager"));
@@ -239,6 +254,14 @@ public static class Scenes
 		Add<stopAnyAnim> (made ["animated"]);
 		Add<RewardVideoManager> (Make ("_VM"));
 		Add<LeaderboardManager> (Make ("_LEADER"));
+		Into ("finishcan", "objmoneytxt", "passmoneytxt", "totalmoneytxt", "objtxt", "passtxt", "clocktxt", "texts");
+		Into ("pausecan", "pauseobj");
+		Into ("continueCan", "MymoneyTxt", "ContinueMoneyTxt", "videoButton");
+		Into ("redPanel", "RedstatusTxt");
+		Into ("greenPanel", "GreenstatusTxt");
+		Into ("flycan", "happytxt", "sicktxt", "deadtxt", "objectivetxt", "objectivecash", "redPanel", "greenPanel");
+		Into ("panel", "messegeTxt");
+		Into ("box", "boxTxt");
 		if (level == "tutorialTakeoff")
 			Add<ActivateNextTutorialScript> (Make ("TutorialEnd"));
 		Hide ("finishcan", "pausecan", "continueCan", "redPanel", "greenPanel", "micbutton1", "micbutton2", "firebutton", "fire1", "fire2",
