@@ -21,7 +21,7 @@ public class countryTouch : MonoBehaviour {
 	/// Taps do nothing while mapLogic is loading. A tap on the first city again is ignored; a tap
 	/// on any other pin replaces the second city.
 	/// </summary>
-	protected void OnMouseDown (){
+	void OnMouseDown (){
 		mapLogic map = mapLogic.instance;
 		if (map.loading) {
 			return;
