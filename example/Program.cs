@@ -63,15 +63,15 @@ static class Program
 				break;
 			case "click":
 				Host.Click (Object (w [1]), w [2], w.Count > 3 ? w [3] : null);
-				Host.Frame ();
+				Frame ();
 				break;
 			case "touch":
 				Host.Tap (Object (w [1]));
-				Host.Frame ();
+				Frame ();
 				break;
 			case "key":
 				Host.Key ((KeyCode)Enum.Parse (typeof(KeyCode), w [1], true));
-				Host.Frame ();
+				Frame ();
 				break;
 			case "axis":
 				Host.Axis (w [1], float.Parse (w [2], CultureInfo.InvariantCulture));
@@ -99,6 +99,16 @@ static class Program
 			Console.WriteLine ("error: " + e.Message + "\n" + Usage);
 		}
 		return true;
+	}
+
+	/// <summary>One frame; when it changed the scene, one more, so that the new scene has started before the next
+	/// input, as a player's first tap comes after the first frame.</summary>
+	static void Frame ()
+	{
+		int loads = Host.Loads;
+		Host.Frame ();
+		if (Host.Loads != loads)
+			Host.Frame ();
 	}
 
 	static string Pref (string key)

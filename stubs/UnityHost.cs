@@ -22,6 +22,8 @@ namespace UnityEngine
 		internal static string pendingScene;
 		internal static int frame;
 
+		/// <summary>How many scenes have been loaded.</summary>
+		public static int Loads;
 		/// <summary>Where PlayerPrefs.Save writes; null keeps them in memory only.</summary>
 		public static string PrefsFile;
 		/// <summary>Every line that Debug.Log and the host printed since the last Reset.</summary>
@@ -227,6 +229,7 @@ namespace UnityEngine
 				return;
 			}
 			Application.loadedLevelName = name;
+			Loads++;
 			building = true;
 			try {
 				setUp ();
