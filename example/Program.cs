@@ -3,9 +3,12 @@
 // taps, button clicks, keys and axes. PlayerPrefs are saved at the end for the next start.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
+using UnityEngine.UI;
 
 static class Program
 {
@@ -59,7 +62,7 @@ static class Program
 				Host.Frames (int.Parse (w [1]));
 				break;
 			case "wait":
-				Host.Wait (float.Parse (w [1], CultureInfo.InvariantCulture));
+				Wait (float.Parse (w [1], CultureInfo.InvariantCulture));
 				break;
 			case "click":
 				Host.Click (Object (w [1]), w [2], w.Count > 3 ? w [3] : null);
@@ -85,8 +88,10 @@ static class Program
 				if (plane != null)
 					Console.WriteLine ("  plane: x " + plane.transform.position.x.ToString ("F0") + ", height " + plane.transform.position.y.ToString ("F1")
 						+ ", nose " + Mathf.DeltaAngle (0, plane.transform.eulerAngles.z).ToString ("F0"));
-				foreach (UnityEngine.UI.Text t in Host.ActiveTexts ().Where (t => t.text != ""))
+				foreach (Text t in Host.Active<Text> ().Where (t => t.text != ""))
 					Console.WriteLine ("  " + t.name + ": " + t.text.Replace ("\n", " / "));
+				foreach (Image i in Host.Active<Image> ().Where (i => i.sprite != null))
+					Console.WriteLine ("  " + i.name + ": picture " + i.sprite.name);
 				break;
 			case "pref":
 				Console.WriteLine (w [1] + " = " + Pref (w [1]));
@@ -109,6 +114,20 @@ static class Program
 		Host.Frame ();
 		if (Host.Loads != loads)
 			Host.Frame ();
+	}
+
+	/// <summary>Frames in real time, 30 a second, as on a phone, so that what counts the clock (a building's
+	/// upgrade, a mission's cooldown) moves with them.</summary>
+	static void Wait (float seconds)
+	{
+		Stopwatch clock = Stopwatch.StartNew ();
+		int count = (int)Math.Round (seconds / Time.frameTime);
+		for (int i = 1; i <= count; i++) {
+			Host.Frame ();
+			int ahead = (int)(i * Time.frameTime * 1000 - clock.ElapsedMilliseconds);
+			if (ahead > 0)
+				Thread.Sleep (ahead);
+		}
 	}
 
 	static string Pref (string key)

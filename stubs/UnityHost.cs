@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using UnityEngine.UI;
 
 namespace UnityEngine
 {
@@ -394,10 +393,10 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>The Texts that are on screen: active, enabled.</summary>
-		public static List<Text> ActiveTexts ()
+		/// <summary>The components of a kind that are on screen (active, enabled), such as the Texts.</summary>
+		public static List<T> Active<T> () where T : Behaviour
 		{
-			return LiveBehaviours ().OfType<Text> ().ToList ();
+			return LiveBehaviours ().OfType<T> ().ToList ();
 		}
 
 		/// <summary>Back to a new start, for the tests: no objects, no PlayerPrefs, time and input cleared.</summary>
