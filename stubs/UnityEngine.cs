@@ -62,16 +62,6 @@ namespace UnityEngine
 				go = go.transform.parent.gameObject;
 			go.keep = true;
 		}
-
-		public static T FindObjectOfType<T> () where T : Object
-		{
-			foreach (GameObject go in Host.Objects ())
-				if (go.activeInHierarchy)
-					foreach (Component c in go.components)
-						if (c is T)
-							return (T)(object)c;
-			return null;
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -80,10 +70,6 @@ namespace UnityEngine
 		internal bool keep;
 		internal bool asset;
 		bool active = true;
-
-		public GameObject () : this ("New Game Object")
-		{
-		}
 
 		public GameObject (string name)
 		{
@@ -195,13 +181,6 @@ namespace UnityEngine
 			Host.routines.Add (co);
 			co.Step ();
 			return co;
-		}
-
-		public void StopAllCoroutines ()
-		{
-			foreach (Coroutine co in Host.routines)
-				if (co.owner == this)
-					co.done = true;
 		}
 	}
 
@@ -384,12 +363,9 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-
 		public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, rect = rect };
+			return new Sprite ();
 		}
 	}
 

@@ -32,7 +32,6 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
 
@@ -45,7 +44,6 @@ namespace UnityEngine
 		public static bool operator != (Vector3 a, Vector3 b) { return !(a == b); }
 		public override bool Equals (object o) { return o is Vector3 && this == (Vector3)o; }
 		public override int GetHashCode () { return x.GetHashCode () ^ y.GetHashCode () << 2 ^ z.GetHashCode () >> 2; }
-		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public override string ToString () { return "(" + x.ToString ("F2") + ", " + y.ToString ("F2") + ", " + z.ToString ("F2") + ")"; }
 	}
 
@@ -109,11 +107,7 @@ namespace UnityEngine
 		}
 
 		public static Color white { get { return new Color (1, 1, 1); } }
-		public static Color black { get { return new Color (0, 0, 0); } }
-		public static Color red { get { return new Color (1, 0, 0); } }
-		public static Color green { get { return new Color (0, 1, 0); } }
 		public static Color yellow { get { return new Color (1, 0.92f, 0.016f); } }
-		public static Color gray { get { return new Color (0.5f, 0.5f, 0.5f); } }
 		public static bool operator == (Color p, Color q) { return p.r == q.r && p.g == q.g && p.b == q.b && p.a == q.a; }
 		public static bool operator != (Color p, Color q) { return !(p == q); }
 		public override bool Equals (object o) { return o is Color && this == (Color)o; }
@@ -168,15 +162,8 @@ namespace UnityEngine
 		public static float Max (float a, float b) { return Math.Max (a, b); }
 		public static int Min (int a, int b) { return Math.Min (a, b); }
 		public static int Max (int a, int b) { return Math.Max (a, b); }
-		public static float Sin (float f) { return (float)Math.Sin (f); }
-		public static float Cos (float f) { return (float)Math.Cos (f); }
 		public static float Tan (float f) { return (float)Math.Tan (f); }
 		public static float Atan2 (float y, float x) { return (float)Math.Atan2 (y, x); }
-		public static float Sign (float f) { return f >= 0f ? 1f : -1f; }
-		public static float Round (float f) { return (float)Math.Round (f, MidpointRounding.ToEven); }
-		public static int RoundToInt (float f) { return (int)Math.Round (f, MidpointRounding.ToEven); }
-		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
-		public static bool Approximately (float a, float b) { return Math.Abs (a - b) < 1e-6f * Math.Max (1f, Math.Max (Math.Abs (a), Math.Abs (b))); }
 	}
 
 	public static class Random
@@ -207,7 +194,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None, Escape, Space, Return, UpArrow, DownArrow, LeftArrow, RightArrow
+		Escape
 	}
 
 	public class SerializeField : Attribute
