@@ -78,7 +78,6 @@ public class BuildingComunication : BuildingBase
 
     public void UpdateDestinations()
     {
-        availableDestinations.Clear();
         InitDestination();
     }
 

@@ -178,6 +178,19 @@ public class AirlineTests
 		Play.NoErrors ();
 	}
 
+	/// <summary>A communication upgrade that ended while the game was closed finishes at the next start, and the
+	/// buildings after it are still built.</summary>
+	[Fact]
+	public void SavedComunicationUpgradeFinishesAtTheNextStart ()
+	{
+		BuildingModelManager manager = Airline (("COMUNICATIONunderConstruction", 1), ("COMUNICATIONupgradeDate", Past ()));
+		Assert.Equal (1, manager.comunicationBuilding.GetBuildingLevel ());
+		Assert.True (manager.comunicationBuilding.IsDestinationValid (BuildingComunication.DESTINATION_ENUM.DUBAI));
+		Assert.NotNull (manager.terminalBuilding);
+		Assert.NotNull (manager.runwayBuilding);
+		Play.NoErrors ();
+	}
+
 	/// <summary>parseXml reads building, pilot, plane and flight-time values by position (the fifth upgrade time and
 	/// speed-up cost into index 4) and then runs its callback.</summary>
 	[Fact]
