@@ -2,9 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The player's airliner: speed follows the throttle, the nose follows the vertical axis, and
-/// the plane moves by its speed and nose angle above the ground at finalhight. logicS also turns
-/// the nose (fire, no fuel, bird strike); the player has no pitch control meanwhile.
+/// The player's airliner: the throttle slider sets the speed when its setting changes, and what
+/// the touch throttle adds in between stays; the nose follows the vertical axis, and the plane
+/// moves by its speed and nose angle above the ground at finalhight. logicS also turns the nose
+/// (fire, no fuel, bird strike); the player has no pitch control meanwhile.
 /// </summary>
 public class plane : MonoBehaviour {
 
@@ -39,6 +40,9 @@ public class plane : MonoBehaviour {
 	float finalhight;
 	float startrunway;
 	float endrunway;
+
+	float throttleTarget;
+	bool throttleMoving;
 
 	turbS turbScript;
 	GameObject lastTurb;
@@ -76,12 +80,17 @@ public class plane : MonoBehaviour {
 			gravity = 0f;
 		}
 
-		// At most speedadd a frame, so a stop reaches exactly 0.
+		// The slider sets the speed when its setting changes, at most speedadd a frame, so a stop
+		// reaches exactly 0; in between, what the touch throttle adds stays.
 		float target = throttle.value * maxspeed;
-		if(crush || noFuel){
-			target = 0f;
+		if(target != throttleTarget){
+			throttleTarget = target;
+			throttleMoving = true;
 		}
-		speed = Mathf.Max(Mathf.MoveTowards(speed, target, speedadd), 0f);
+		if(crush || noFuel || throttleMoving){
+			speed = Mathf.Max(Mathf.MoveTowards(speed, crush || noFuel ? 0f : target, speedadd), 0f);
+			throttleMoving = speed != target;
+		}
 
 		bool airborne = transform.position.y > finalhight;
 		float nose = Mathf.DeltaAngle(0f, transform.eulerAngles.z);

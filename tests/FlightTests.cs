@@ -195,18 +195,26 @@ public class FlightTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 13: the touch throttle adds to the climb of speed; FastForward doubles time and NormalSpeed
-	/// ends it; pause stops the flight and resume goes on; the needle follows the speed.</summary>
+	/// <summary>Job 13: with the slider steady, the touch throttle's speed stays until the slider moves again;
+	/// FastForward doubles time and NormalSpeed ends it; pause stops the flight and resume goes on; the needle
+	/// follows the speed.</summary>
 	[Fact]
 	public void FlightControlsWork ()
 	{
 		Level ();
-		Play.Get<Slider> ("throttle").value = 1f;
+		Slider throttle = Play.Get<Slider> ("throttle");
+		throttle.value = 0.5f;
+		Host.Frames (150);
+		Assert.Equal (750f, P.speed);
 		for (int i = 0; i < 10; i++) {
 			Host.Tap (Play.Object ("throttleUp"));
 			Host.Frame ();
 		}
-		Assert.Equal (10 * (5f + 5f), P.speed);
+		Host.Frames (30);
+		Assert.Equal (800f, P.speed);
+		throttle.value = 0.4f;
+		Host.Frames (40);
+		Assert.Equal (600f, P.speed);
 		Assert.True (P.GetComponent<AudioSource> ().pitch > 1f);
 		Pilot (() => P.transform.position.x > 1100f);
 		Host.Click (Cam, "timeControll.FastForward");
