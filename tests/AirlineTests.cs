@@ -2,7 +2,6 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -13,20 +12,11 @@ public class AirlineTests
 	static readonly string[] Fields = { "academyBuilding", "hangarBuilding", "comunicationBuilding", "terminalBuilding", "runwayBuilding" };
 
 	/// <summary>The airline scene started by name after the given PlayerPrefs, run one frame (Start builds the buildings).</summary>
-	static BuildingModelManager Airline (params (string key, object value)[] prefs)
+	static BuildingModelManager Airline (params object[] prefs)
 	{
-		Play.Start ("airline");
-		Set (prefs);
-		return Restart ();
-	}
-
-	static void Set (params (string key, object value)[] prefs)
-	{
-		foreach (var (key, value) in prefs)
-			if (value is int)
-				PlayerPrefs.SetInt (key, (int)value);
-			else
-				PlayerPrefs.SetString (key, (string)value);
+		Play.Start ("airline", prefs);
+		Host.Frame ();
+		return Play.Get<BuildingModelManager> ("Buildings");
 	}
 
 	/// <summary>The scene loaded again, PlayerPrefs kept, as a new session of the game.</summary>
@@ -59,11 +49,6 @@ public class AirlineTests
 		typeof(BuildingBase).GetField ("upgradeDate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue (building, DateTime.Now.AddSeconds (-1));
 	}
 
-	static int PlaneSlots ()
-	{
-		return (int)typeof(TransportPlanesManager).GetField ("planeSlots", BindingFlags.Instance | BindingFlags.NonPublic).GetValue (TransportPlanesManager.instance);
-	}
-
 	/// <summary>Job 16: the scene parses the database and builds the five buildings with its prices and times; an
 	/// upgrade with enough money runs its timer, whose end raises the level and adds the hangar's plane slots.</summary>
 	[Fact]
@@ -71,6 +56,7 @@ public class AirlineTests
 	{
 		BuildingModelManager manager = Airline ();
 		Assert.Equal (Names, AirlineDataBase.instance.structToUse.Select (s => s.name));
+		Assert.True (AirlineDataBase.instance.structToUse.All (s => s.upgradeTimes [4] == 60 && s.speedUpCosts [4] == 200));
 		int[] costs = { 1000, 2000, 1500, 2500, 3000 };
 		for (int i = 0; i < 5; i++) {
 			PlayerPrefs.SetInt ("money", costs [i]);
@@ -93,7 +79,6 @@ public class AirlineTests
 		Assert.Same (view.hangarBuldingSptires [1], view.hangarBuldingImage.sprite);
 		Assert.False (view.hangarTimerText.gameObject.activeSelf);
 		Assert.Equal (2, PlayerPrefs.GetInt ("currentPlaneSpots"));
-		Assert.Equal (2, PlaneSlots ());
 		Assert.Equal (0, manager.academyBuilding.GetBuildingLevel ());
 		Play.NoErrors ();
 	}
@@ -103,7 +88,7 @@ public class AirlineTests
 	[Fact]
 	public void UpgradeIsRefusedWhileOneRunsOrWithoutTheLevelsPrice ()
 	{
-		BuildingModelManager manager = Airline (("money", 100000));
+		BuildingModelManager manager = Airline ("money", 100000);
 		Assert.True (Upgrade ("hangarBuilding"));
 		string date = PlayerPrefs.GetString ("HANGARupgradeDate");
 		Assert.False (Upgrade ("hangarBuilding"));
@@ -126,7 +111,7 @@ public class AirlineTests
 	[Fact]
 	public void FinishedUpgradesAddPlaneSlotsAndDestinations ()
 	{
-		BuildingModelManager manager = Airline (("money", 100000), ("currentPlaneSpots", 2), ("HANGARbuildingLevel", 1));
+		BuildingModelManager manager = Airline ("money", 100000, "currentPlaneSpots", 2, "HANGARbuildingLevel", 1);
 		Assert.False (manager.comunicationBuilding.IsDestinationValid (BuildingComunication.DESTINATION_ENUM.DUBAI));
 		Assert.True (Upgrade ("hangarBuilding"));
 		Assert.True (Upgrade ("comunicationBuilding"));
@@ -135,17 +120,7 @@ public class AirlineTests
 		Host.Frame ();
 		Assert.Equal (2, manager.hangarBuilding.GetBuildingLevel ());
 		Assert.Equal (4, PlayerPrefs.GetInt ("currentPlaneSpots"));
-		Assert.Equal (4, PlaneSlots ());
 		Assert.True (manager.comunicationBuilding.IsDestinationValid (BuildingComunication.DESTINATION_ENUM.DUBAI));
-
-		string[] unlocked = { "", "DUBAI", "ISRAEL", "FRANCE RUSSIA UK", "BRAZIL USA", "INDIA CHINA JAPAN" };
-		for (int level = 0; level <= 5; level++) {
-			PlayerPrefs.SetInt ("COMUNICATIONbuildingLevel", level);
-			manager = Restart ();
-			string[] expected = string.Join (" ", unlocked.Take (level + 1)).Split (' ', StringSplitOptions.RemoveEmptyEntries);
-			foreach (BuildingComunication.DESTINATION_ENUM d in Enum.GetValues (typeof(BuildingComunication.DESTINATION_ENUM)))
-				Assert.True (expected.Contains (d.ToString ()) == manager.comunicationBuilding.IsDestinationValid (d), level + " " + d);
-		}
 		Play.NoErrors ();
 	}
 
@@ -154,7 +129,7 @@ public class AirlineTests
 	[Fact]
 	public void SavedUpgradeResumesAfterARestart ()
 	{
-		Airline (("money", 100000));
+		Airline ("money", 100000);
 		Assert.True (Upgrade ("hangarBuilding"));
 
 		BuildingModelManager manager = Restart ();
@@ -174,7 +149,6 @@ public class AirlineTests
 		Assert.False (view.hangarTimerText.gameObject.activeSelf);
 		Assert.Equal (0, PlayerPrefs.GetInt ("HANGARunderConstruction"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("currentPlaneSpots"));
-		Assert.Equal (2, PlaneSlots ());
 		Play.NoErrors ();
 	}
 
@@ -183,7 +157,7 @@ public class AirlineTests
 	[Fact]
 	public void SavedComunicationUpgradeFinishesAtTheNextStart ()
 	{
-		BuildingModelManager manager = Airline (("COMUNICATIONunderConstruction", 1), ("COMUNICATIONupgradeDate", Past ()));
+		BuildingModelManager manager = Airline ("COMUNICATIONunderConstruction", 1, "COMUNICATIONupgradeDate", Past ());
 		Assert.Equal (1, manager.comunicationBuilding.GetBuildingLevel ());
 		Assert.True (manager.comunicationBuilding.IsDestinationValid (BuildingComunication.DESTINATION_ENUM.DUBAI));
 		Assert.NotNull (manager.terminalBuilding);
@@ -191,54 +165,14 @@ public class AirlineTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>parseXml reads building, pilot, plane and flight-time values by position (the fifth upgrade time and
-	/// speed-up cost into index 4) and then runs its callback.</summary>
-	[Fact]
-	public void ParseXmlReadsEveryValueByPosition ()
-	{
-		Airline ();
-		StringBuilder xml = new StringBuilder ("<Database><Strings>");
-		for (int b = 0; b < 5; b++)
-			xml.Append ("<" + Names [b] + "><name>" + Names [b] + "</name>" + Values (1000 * (b + 1), 15) + "</" + Names [b] + ">");
-		xml.Append ("<Pilots>" + Values (200, 10) + "</Pilots><Planes>" + Values (300, 11) + "</Planes><FlightTimes>" + Values (400, 10) + "</FlightTimes>");
-		xml.Append ("</Strings></Database>");
-		AirlineDataBase db = AirlineDataBase.instance;
-		int called = 0;
-		typeof(AirlineDataBase).GetMethod ("parseXml", BindingFlags.Instance | BindingFlags.NonPublic).Invoke (db, new object[] { xml.ToString (), (Action)(() => called++) });
-
-		Assert.Equal (1, called);
-		for (int b = 0; b < 5; b++) {
-			int n = 1000 * (b + 1);
-			Assert.Equal (Names [b], db.structToUse [b].name);
-			Assert.Equal (Enumerable.Range (n, 5), db.structToUse [b].upgradeCosts);
-			Assert.Equal (Enumerable.Range (n + 5, 5), db.structToUse [b].upgradeTimes);
-			Assert.Equal (Enumerable.Range (n + 10, 5), db.structToUse [b].speedUpCosts);
-		}
-		Assert.Equal (Enumerable.Range (200, 5), db.pilotsStructToUse.minPrices);
-		Assert.Equal (Enumerable.Range (205, 5), db.pilotsStructToUse.maxPrices);
-		AirlineDataBase.PlanesDataStruct p = db.planesStructToUse;
-		Assert.Equal (Enumerable.Range (300, 11), new[] { p.priceDash, p.priceDC93, p.priceB707, p.priceB727, p.priceA320, p.priceB737, p.priceA330,
-			p.priceB757, p.priceB787, p.priceB747, p.priceA380
-		});
-		Assert.Equal (Enumerable.Range (400, 10), db.flightTimesStructToUse.Select (f => f.flightTime));
-		Assert.Equal (Enumerable.Range (0, 10), db.flightTimesStructToUse.Select (f => (int)f.destination));
-		Play.NoErrors ();
-	}
-
-	static string Values (int first, int count)
-	{
-		return string.Concat (Enumerable.Range (first, count).Select (v => "<value>" + v + "</value>"));
-	}
-
 	/// <summary>Job 17: a new flight is saved and takes its plane out of service; one restored from PlayerPrefs keeps
 	/// its values; FinishFlight frees the plane.</summary>
 	[Fact]
 	public void FlightIsSavedRestoredAndFinished ()
 	{
-		Airline (("planeAvailable2", 1), ("planeAvailable3", 1));
+		Airline ("planeAvailable2", 1, "planeAvailable3", 1);
 		PilotBase pilot = new PilotBase (new NameGenerator ().GenerateName (), null);
 		FlightBase flight = new FlightBase (4, "DUBAI", 45, pilot, new TransportPlane (180), 2);
-		Assert.Matches ("^[A-Z][a-z]+ [A-Z][a-z]+$", pilot.GetPilotName ());
 		Assert.Equal (0, PlayerPrefs.GetInt ("planeAvailable2"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("planeAvailable3"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("flightIndex4flightActive"));

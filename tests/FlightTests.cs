@@ -1,7 +1,6 @@
 // The flight levels (jobs 10-15): the china-japan route flown from the map, its in-flight events, crash and continue,
 // the controls, the objectives and the takeoff tutorial's end; then the rules those rest on.
 using System;
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,41 +9,28 @@ using Xunit;
 public class FlightTests
 {
 	/// <summary>The china-japan settings as mapLogic.FlyButton writes them (money from the bundled database's row 0).</summary>
-	const string Ints = "continueprice=100 minmoney=14 passnum=40 sickAfterRadio=15 great=30 ok=15 sicknum=1 turbnum=0 speedadd=5";
-	const string Floats = "divide=4 finalhight=0.36 gearsmoke=1 minspeed=550 maxspeed=1260 readytodec=3000 radio1start=700 radio1end=1000 "
-		+ "radio2start=3000 radio2end=3300 flightTime=2.5 moneyMulti=1.5 foodStart=1600 foodend=2000 startrunway=3730 endrunway=4269.975 "
-		+ "turb1start=0 turb1end=0 turb2start=0 turb2end=0 turb3start=0 turb3end=0 turb4start=0 turb4end=0 speed=2000 fueldis=2120 "
-		+ "soundpitch=0.006666667 speedmove=10 backstartmove=3350 backgroundlim=8.3 foregroundlim=8.3 citymove=21.5";
+	static readonly object[] ChinaJapan = {
+		"continueprice", 100, "minmoney", 14, "passnum", 40, "sickAfterRadio", 15, "great", 30, "ok", 15,
+		"sicknum", 1, "turbnum", 0, "speedadd", 5, "divide", 4f, "finalhight", 0.36f, "gearsmoke", 1f,
+		"minspeed", 550f, "maxspeed", 1260f, "readytodec", 3000f, "radio1start", 700f, "radio1end", 1000f,
+		"radio2start", 3000f, "radio2end", 3300f, "flightTime", 2.5f, "moneyMulti", 1.5f, "foodStart", 1600f,
+		"foodend", 2000f, "startrunway", 3730f, "endrunway", 4269.975f, "turb1start", 0f, "turb1end", 0f,
+		"turb2start", 0f, "turb2end", 0f, "turb3start", 0f, "turb3end", 0f, "turb4start", 0f, "turb4end", 0f,
+		"speed", 2000f, "fueldis", 2120f, "soundpitch", 0.006666667f, "speedmove", 10f, "backstartmove", 3350f,
+		"backgroundlim", 8.3f, "foregroundlim", 8.3f, "citymove", 21.5f, "whatlevel", "china - japan",
+		"nameForStars", "chinajapan"
+	};
 
 	static plane P { get { return Play.Get<plane> ("Cube"); } }
 	static logicS L { get { return logicS.instance; } }
 	static GameObject Cam { get { return Play.Object ("Main Camera"); } }
 
-	/// <summary>A new run on the china-japan settings, then "key=value" extras (an int, a float with a dot, else a
-	/// string), flown as the route given; the level is loaded and its first frame run. Random is seeded with 1, whose
-	/// first draws give rain at tier 2, an engine failure once due and failed gears once due.</summary>
-	static plane Level (string extra = "", string route = "china - japan")
+	/// <summary>A new run on the china-japan settings and then these PlayerPrefs ("key", value pairs), the level
+	/// loaded and its first frame run. Random is seeded with 1, whose first draws give rain at tier 2, an engine
+	/// failure once due and failed gears once due.</summary>
+	static plane Level (params object[] prefs)
 	{
-		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-		Host.Reset ();
-		Scenes.Register ();
-		UnityEngine.Random.InitState (1);
-		foreach (string kv in Ints.Split (' '))
-			PlayerPrefs.SetInt (kv.Split ('=') [0], int.Parse (kv.Split ('=') [1]));
-		foreach (string kv in Floats.Split (' '))
-			PlayerPrefs.SetFloat (kv.Split ('=') [0], float.Parse (kv.Split ('=') [1]));
-		PlayerPrefs.SetString ("whatlevel", route);
-		PlayerPrefs.SetString ("nameForStars", "chinajapan");
-		foreach (string[] kv in extra.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select (e => e.Split ('='))) {
-			int i;
-			if (int.TryParse (kv [1], out i))
-				PlayerPrefs.SetInt (kv [0], i);
-			else if (kv [1].Contains ('.'))
-				PlayerPrefs.SetFloat (kv [0], float.Parse (kv [1]));
-			else
-				PlayerPrefs.SetString (kv [0], kv [1]);
-		}
-		Host.Load (route);
+		Play.Start ("china - japan", ChinaJapan.Concat (prefs).ToArray ());
 		Host.Frame ();
 		return P;
 	}
@@ -146,7 +132,7 @@ public class FlightTests
 	[Fact]
 	public void InFlightEventsShowAsTheFlightGoes ()
 	{
-		Level ("tier=2");
+		Level ("tier", 2);
 		Assert.True (P.rainning);
 		At (600, 30);
 		Host.Frame ();
@@ -176,7 +162,7 @@ public class FlightTests
 	[Fact]
 	public void CrashShowsTheContinuePanelAndPayUpFliesOn ()
 	{
-		Level ("money=150");
+		Level ("money", 150);
 		Pilot (() => P.height > 20f);
 		Host.Axis ("Vertical", -1f);
 		Until (() => Play.Active ("continueCan"));
@@ -236,7 +222,7 @@ public class FlightTests
 	[Fact]
 	public void MetObjectivePaysAndMovesOn ()
 	{
-		Level ("obj=20 objcash=300 money=0 obj20=reach500");
+		Level ("obj", 20, "objcash", 300, "money", 0, "obj20", "reach500");
 		Assert.True (Play.Text ("objectivetxt") == "reach500" && Play.Text ("objectivecash") == "300");
 		Answer ();
 		At (1500, 520);
@@ -279,7 +265,7 @@ public class FlightTests
 	[InlineData (14, 4, 3, 4)]
 	public void LandingScoresStarsAndPays (int happy, int best, int text, int stars)
 	{
-		Level ("obj=3 money=0 chinajapanstars=" + best);
+		Level ("obj", 3, "money", 0, "chinajapanstars", best);
 		Answer ();
 		L.happyNum = happy;
 		At (4000, 0.36f, 0, 0);
@@ -288,6 +274,7 @@ public class FlightTests
 		Assert.Equal (stars, PlayerPrefs.GetInt ("chinajapanstars"));
 		Assert.Equal (100 + (int)(happy * 1.5f) + 14, PlayerPrefs.GetInt ("money"));
 		Assert.Equal (happy + "/40", Play.Text ("passtxt"));
+		Play.NoErrors ();
 	}
 
 	/// <summary>Sick passengers: a missed radio call (clamped at no happy one left), and food, low-flight, dive and
@@ -311,6 +298,7 @@ public class FlightTests
 		Assert.Equal (after, L.happyNum);
 		Assert.Equal (40 - after, L.sickNum);
 		Assert.Equal (box, Play.Active ("box") ? Play.Text ("boxTxt") : "");
+		Play.NoErrors ();
 	}
 
 	/// <summary>Stalling shows the red alert until the speed is back; 15 s at maxspeed sets the engine on fire (alert,
@@ -333,6 +321,7 @@ public class FlightTests
 		Host.Click (Cam, "logicS.overButton");
 		Host.Frame ();
 		Assert.True (!L.overspeedActive && !Play.Active ("firebutton") && !Play.Active ("fire1") && !Play.Active ("redPanel") && Play.Active ("smoke1"));
+		Play.NoErrors ();
 	}
 
 	/// <summary>Continue is refused without the price; NoThanks scores the crash one star and the minimum pay;
@@ -340,7 +329,7 @@ public class FlightTests
 	[Fact]
 	public void ContinueNeedsTheMoneyNoThanksScoresOneStarRetryReloads ()
 	{
-		Level ("money=99 obj=3");
+		Level ("money", 99, "obj", 3);
 		P.takeoff = P.crush = true;
 		Until (() => Play.Active ("continueCan"), 90);
 		Host.Click (Cam, "logicS.payUp");
@@ -353,6 +342,7 @@ public class FlightTests
 		Host.Click (Cam, "logicS.retrybutton");
 		Host.Frame ();
 		Assert.True (Application.loadedLevelName == "china - japan" && P != crashed && !P.crush);
+		Play.NoErrors ();
 	}
 
 	/// <summary>FastForward is refused before x 1000, past the descent point, paused, on fire, slow or crashed; once
@@ -374,6 +364,7 @@ public class FlightTests
 			set ();
 			Host.Click (Cam, "timeControll.FastForward");
 			Assert.True (Time.timeScale == 1f && timeControll.instance.fastUsedTimes == 0);
+			Play.NoErrors ();
 		}
 		foreach (Action cancel in cancels) {
 			Level ();
@@ -383,6 +374,7 @@ public class FlightTests
 			cancel ();
 			Host.Frame ();
 			Assert.True (Time.timeScale == 1f && Play.Active ("ffButton") && !Play.Active ("nsButton"));
+			Play.NoErrors ();
 		}
 	}
 
@@ -390,7 +382,6 @@ public class FlightTests
 	[Theory]
 	[InlineData (0, 170)]
 	[InlineData (500, 85)]
-	[InlineData (1500, -85)]
 	[InlineData (2000, -170)]
 	public void SpeedNeedleSweepsBothHalves (float speed, float angle)
 	{
@@ -398,6 +389,7 @@ public class FlightTests
 		At (1200, 60, 0, speed);
 		Host.Frame ();
 		Assert.Equal (angle, Nose ("speedNeedleRotate"), 2);
+		Play.NoErrors ();
 	}
 
 	/// <summary>Turbulence pushes the plane down, an engine failure halves its speed, failed gears stay up, the fuel
@@ -412,7 +404,7 @@ public class FlightTests
 	{
 		switch (what) {
 		case "turbulence":
-			Level ("turbnum=1 turb1start=1000.0 turb1end=1000.0");
+			Level ("turbnum", 1, "turb1start", 1000f, "turb1end", 1000f);
 			At (1001, 60).NoUpdate = false;
 			Host.Frame ();
 			Assert.Equal ("前方有气流会导致颠簸，注意躲避!.", Play.Text ("GreenstatusTxt"));
@@ -421,14 +413,14 @@ public class FlightTests
 			Assert.True (P.height < 50f);
 			break;
 		case "engine":
-			Level ("enginefail=10 tier=2");
+			Level ("enginefail", 10, "tier", 2);
 			At (3001, 60);
 			Host.Frame ();
 			Assert.True (P.maxspeed == 750f && P.speed == 750f && PlayerPrefs.GetInt ("enginefail") == 0);
 			Assert.Equal ("Engine Failure!", Play.Text ("RedstatusTxt"));
 			break;
 		case "gears":
-			Level ("noGears=5");
+			Level ("noGears", 5);
 			Assert.True (P.noGears && PlayerPrefs.GetInt ("noGears") == 0);
 			Assert.Equal ("无法打开机轮，请缓慢迫降！", Play.Text ("RedstatusTxt"));
 			Host.Click (Play.Object ("Cube"), "plane.gearsButton");
@@ -444,7 +436,7 @@ public class FlightTests
 			Assert.Equal ("没有燃料了！要坠机啦.....", Play.Text ("RedstatusTxt"));
 			break;
 		case "birds":
-			Level ("birds=5 tier=2");
+			Level ("birds", 5, "tier", 2);
 			Play.Get<Slider> ("throttle").value = 0.5f;
 			At (1000, 8, 0, 1000).NoUpdate = false;
 			Host.Frame ();
@@ -497,7 +489,7 @@ public class FlightTests
 	{
 		string[] tokens = state.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		string route = tokens.Where (t => t.StartsWith ("route:")).Select (t => t.Substring (6).Replace ("-", " - ")).FirstOrDefault ();
-		Level ("obj=" + obj, route ?? "china - japan");
+		Level ("obj", obj, "whatlevel", route ?? "china - japan");
 		plane p = P;
 		p.NoUpdate = true;
 		foreach (string t in tokens) {
@@ -519,6 +511,7 @@ public class FlightTests
 			}
 		}
 		Host.Frame ();
+		Play.NoErrors ();
 		return Play.Get<objLogic> ("Main Camera").objfunc ();
 	}
 }

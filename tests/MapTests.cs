@@ -2,7 +2,6 @@
 // periodic bonus, the skin shop, special missions, the first-mission guide, the map panels and the back key; then the
 // rules those rest on.
 using System;
-using System.Globalization;
 using System.Linq;
 using Facebook.Unity;
 using UnityEngine;
@@ -14,24 +13,8 @@ public class MapTests
 	static GameObject Cam { get { return Play.Object ("Main Camera"); } }
 	static mapLogic M { get { return mapLogic.instance; } }
 
-	/// <summary>A new run with these PlayerPrefs (key, value pairs: int, float or string), the scene loaded.</summary>
-	static void Load (string scene, params object[] prefs)
-	{
-		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-		Host.Reset ();
-		Scenes.Register ();
-		UnityEngine.Random.InitState (1);
-		for (int i = 0; i < prefs.Length; i += 2) {
-			string key = (string)prefs [i];
-			if (prefs [i + 1] is int n) PlayerPrefs.SetInt (key, n);
-			else if (prefs [i + 1] is float f) PlayerPrefs.SetFloat (key, f);
-			else PlayerPrefs.SetString (key, (string)prefs [i + 1]);
-		}
-		Host.Load (scene);
-	}
-
-	/// <summary>The same, and the scene's first frame run.</summary>
-	static void Run (string scene, params object[] prefs) { Load (scene, prefs); Host.Frame (); }
+	/// <summary>A new run with these PlayerPrefs, the scene loaded and its first frame run.</summary>
+	static void Run (string scene, params object[] prefs) { Play.Start (scene, prefs); Host.Frame (); }
 
 	/// <summary>The map after its first visit (its tutorial done).</summary>
 	static void Map (params object[] prefs) { Run ("map", new object[] { "maptutorial", 1 }.Concat (prefs).ToArray ()); }
@@ -71,7 +54,7 @@ public class MapTests
 	[InlineData (1, "mainMenu")]
 	public void StartUpLoadsTheTutorialOnceThenTheMainMenu (int tutorialDone, string next)
 	{
-		Load ("splash", "takeofftutorial", tutorialDone);
+		Play.Start ("splash", "takeofftutorial", tutorialDone);
 		Text tip = Play.Get<Text> ("tiptext");
 		Host.Frames (2);
 		Assert.True (Play.Logged ("no connection") || Play.Logged ("download failed"));

@@ -9,13 +9,20 @@ using Xunit;
 
 public static class Play
 {
-	/// <summary>A new run: no objects, no PlayerPrefs, a seeded Random, then the scene loaded by name.</summary>
-	public static void Start (string scene, int seed = 1)
+	/// <summary>A new run: no objects, a seeded Random, only these PlayerPrefs ("key", value pairs: an int, a float or
+	/// a string), then the scene loaded by name.</summary>
+	public static void Start (string scene, params object[] prefs)
 	{
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Host.Reset ();
 		Scenes.Register ();
-		Random.InitState (seed);
+		Random.InitState (1);
+		for (int i = 0; i < prefs.Length; i += 2) {
+			string key = (string)prefs [i];
+			if (prefs [i + 1] is int n) PlayerPrefs.SetInt (key, n);
+			else if (prefs [i + 1] is float f) PlayerPrefs.SetFloat (key, f);
+			else PlayerPrefs.SetString (key, (string)prefs [i + 1]);
+		}
 		Host.Load (scene);
 	}
 
