@@ -30,22 +30,12 @@ namespace UnityEngine
 		public override bool Equals (object o) { return o is Object && this == (Object)o; }
 		public override int GetHashCode () { return base.GetHashCode (); }
 
-		public static T Instantiate<T> (T original) where T : Object
-		{
-			GameObject source = original as GameObject ?? ((Component)(object)original).gameObject;
-			GameObject copy = Host.Clone (source);
-			if (original is GameObject)
-				return (T)(object)copy;
-			return (T)(object)copy.components [source.components.IndexOf ((Component)(object)original)];
-		}
-
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			T copy = Instantiate (original);
-			Transform t = copy is GameObject ? ((GameObject)(object)copy).transform : ((Component)(object)copy).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return copy;
+			GameObject copy = new GameObject (original.name + "(Clone)");
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
+			return (T)(object)copy;
 		}
 
 		/// <summary>Destroys at the end of this frame, or after t scaled seconds; null is ignored.</summary>
@@ -145,11 +135,6 @@ namespace UnityEngine
 		public T GetComponent<T> ()
 		{
 			return gameObject == null ? default(T) : gameObject.GetComponent<T> ();
-		}
-
-		internal Component Copy ()
-		{
-			return (Component)MemberwiseClone ();
 		}
 	}
 

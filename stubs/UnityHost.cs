@@ -60,7 +60,7 @@ namespace UnityEngine
 
 		internal static void Created (GameObject go) { objects.Add (go); }
 
-		/// <summary>An object kept out of the scene, as a prefab is: never found, updated or woken; Instantiate copies it.</summary>
+		/// <summary>An object kept out of the scene, as a prefab is: never found, updated or woken; Instantiate makes a bare copy.</summary>
 		public static GameObject Asset (string name)
 		{
 			GameObject go = new GameObject (name);
@@ -126,53 +126,6 @@ namespace UnityEngine
 				foreach (Coroutine co in routines)
 					if (co.owner.gameObject == go)
 						co.done = true;
-		}
-
-		internal static GameObject Clone (GameObject source)
-		{
-			Dictionary<Object, Object> map = new Dictionary<Object, Object> ();
-			bool wasBuilding = building;
-			building = true;
-			GameObject copy = CloneTree (source, null, map);
-			building = wasBuilding;
-			foreach (Object o in map.Values) {
-				for (Type t = o.GetType (); t != typeof(Component) && t != null; t = t.BaseType)
-					foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-						Object value = f.GetValue (o) as Object;
-						if (!ReferenceEquals (value, null) && map.ContainsKey (value))
-							f.SetValue (o, map [value]);
-					}
-			}
-			if (!building)
-				foreach (GameObject go in copy.Tree ())
-					if (go.activeInHierarchy)
-						foreach (Component c in go.components.ToList ())
-							Wake (c);
-			return copy;
-		}
-
-		static GameObject CloneTree (GameObject source, Transform parent, Dictionary<Object, Object> map)
-		{
-			GameObject go = new GameObject (parent == null ? source.name + "(Clone)" : source.name);
-			map [source] = go;
-			map [source.transform] = go.transform;
-			if (!source.activeSelf)
-				go.SetActive (false);
-			go.transform.SetParent (parent);
-			go.transform.localPosition = source.transform.localPosition;
-			go.transform.rotation = source.transform.rotation;
-			go.transform.localScale = source.transform.localScale;
-			foreach (Component c in source.components.Skip (1)) {
-				Component copy = c.Copy ();
-				copy.awoken = false;
-				if (copy is Behaviour)
-					((Behaviour)copy).started = false;
-				go.Add (copy);
-				map [c] = copy;
-			}
-			foreach (Transform child in source.transform.children.ToList ())
-				CloneTree (child.gameObject, go.transform, map);
-			return go;
 		}
 
 		internal static void QueueDestroy (Object obj, float at)
