@@ -172,7 +172,7 @@ namespace UnityEngine
 	public class Coroutine
 	{
 		internal readonly MonoBehaviour owner;
-		readonly Stack<IEnumerator> stack = new Stack<IEnumerator> ();
+		readonly IEnumerator routine;
 		object waitFor;
 		int waitFrame;
 		internal bool done;
@@ -180,7 +180,7 @@ namespace UnityEngine
 		internal Coroutine (MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			stack.Push (routine);
+			this.routine = routine;
 		}
 
 		internal bool Ready ()
@@ -191,24 +191,14 @@ namespace UnityEngine
 				return Time.time >= ((WaitForSeconds)waitFor).until - 1e-5f;
 			if (waitFor is WWW)
 				return ((WWW)waitFor).isDone;
-			if (waitFor is Coroutine)
-				return ((Coroutine)waitFor).done;
 			return true;
 		}
 
 		internal void Step ()
 		{
 			try {
-				while (stack.Count > 0) {
-					if (!stack.Peek ().MoveNext ()) {
-						stack.Pop ();
-						continue;
-					}
-					object current = stack.Peek ().Current;
-					if (current is IEnumerator) {
-						stack.Push ((IEnumerator)current);
-						continue;
-					}
+				if (routine.MoveNext ()) {
+					object current = routine.Current;
 					if (current is WaitForSeconds)
 						((WaitForSeconds)current).until = Time.time + ((WaitForSeconds)current).seconds;
 					waitFor = current;

@@ -88,9 +88,7 @@ namespace UnityEngine
 			if (m == null)
 				return;
 			try {
-				object result = m.Invoke (c, null);
-				if (result is System.Collections.IEnumerator && c is MonoBehaviour)
-					((MonoBehaviour)c).StartCoroutine ((System.Collections.IEnumerator)result);
+				m.Invoke (c, null);
 			} catch (Exception e) {
 				LogException (e, type.Name + "." + message);
 			}
@@ -122,10 +120,6 @@ namespace UnityEngine
 				else if (c.awoken && c is Behaviour && ((Behaviour)c).enabled)
 					Send (c, nowActive ? "OnEnable" : "OnDisable");
 			}
-			if (!nowActive)
-				foreach (Coroutine co in routines)
-					if (co.owner.gameObject == go)
-						co.done = true;
 		}
 
 		internal static void QueueDestroy (Object obj, float at)
