@@ -131,21 +131,11 @@ namespace UnityEngine
 		{
 			if (obj.destroyed)
 				return;
-			GameObject go = obj as GameObject;
-			if (go == null) {
-				Component c = (Component)obj;
-				if (c is Behaviour && ((Behaviour)c).Live)
-					Send (c, "OnDisable");
-				c.destroyed = true;
-				c.gameObject.components.Remove (c);
-				return;
-			}
+			GameObject go = (GameObject)obj;
 			foreach (GameObject part in go.Tree ()) {
 				foreach (Component c in part.components.ToList ()) {
 					if (c is Behaviour && ((Behaviour)c).Live)
 						Send (c, "OnDisable");
-					if (c.awoken)
-						Send (c, "OnDestroy");
 					c.destroyed = true;
 				}
 				part.destroyed = true;
