@@ -37,8 +37,6 @@ namespace UnityEngine
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator * (float d, Vector3 a) { return a * d; }
-		public static Vector3 operator / (Vector3 a, float d) { return new Vector3 (a.x / d, a.y / d, a.z / d); }
 		public static bool operator == (Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
 		public static bool operator != (Vector3 a, Vector3 b) { return !(a == b); }
 		public override bool Equals (object o) { return o is Vector3 && this == (Vector3)o; }
@@ -135,7 +133,6 @@ namespace UnityEngine
 
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
-		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0f, 1f); }
 		public static float MoveTowards (float current, float target, float maxDelta)
 		{
@@ -157,8 +154,6 @@ namespace UnityEngine
 		public static float Abs (float v) { return Math.Abs (v); }
 		public static float Min (float a, float b) { return Math.Min (a, b); }
 		public static float Max (float a, float b) { return Math.Max (a, b); }
-		public static int Min (int a, int b) { return Math.Min (a, b); }
-		public static int Max (int a, int b) { return Math.Max (a, b); }
 		public static float Tan (float f) { return (float)Math.Tan (f); }
 		public static float Atan2 (float y, float x) { return (float)Math.Atan2 (y, x); }
 	}
