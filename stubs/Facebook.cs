@@ -9,7 +9,7 @@ namespace Facebook.Unity {
 	public delegate void HideUnityDelegate (bool isGameShown);
 	public delegate void FacebookDelegate<T> (T result) where T : IResult;
 
-	public enum HttpMethod { GET, POST, DELETE }
+	public enum HttpMethod { GET }
 
 	public interface IResult {
 		string Error { get; }
@@ -26,11 +26,11 @@ namespace Facebook.Unity {
 	public interface IAppRequestResult : IResult { }
 
 	/// <summary>
-	/// The one answer type behind every result interface.
+	/// The one answer type behind the login and graph results.
 	/// </summary>
-	class Result : ILoginResult, IGraphResult, IAppRequestResult {
+	class Result : ILoginResult, IGraphResult {
 		public string Error { get; set; }
-		public string RawResult { get; set; }
+		public string RawResult { get; }
 		public IDictionary<string, object> ResultDictionary { get; set; }
 		public Texture2D Texture { get; set; }
 	}
@@ -63,22 +63,22 @@ namespace Facebook.Unity {
 		public static void LogInWithReadPermissions (IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
 		{
 			if (testFirstName == null) {
-				callback (new Result { Error = "no sign-in service here", RawResult = "" });
+				callback (new Result { Error = "no sign-in service here" });
 				return;
 			}
 			IsLoggedIn = true;
-			callback (new Result { RawResult = "{}", ResultDictionary = new Dictionary<string, object> () });
+			callback (new Result ());
 		}
 
 		public static void API (string query, HttpMethod method, FacebookDelegate<IGraphResult> callback)
 		{
 			if (!IsLoggedIn) {
-				callback (new Result { Error = "not logged in", RawResult = "" });
+				callback (new Result { Error = "not logged in" });
 				return;
 			}
 			Dictionary<string, object> data = new Dictionary<string, object> ();
 			data["first_name"] = testFirstName;
-			callback (new Result { RawResult = "{\"first_name\":\"" + testFirstName + "\"}", ResultDictionary = data, Texture = new Texture2D (130, 127) });
+			callback (new Result { ResultDictionary = data, Texture = new Texture2D (130, 127) });
 		}
 	}
 }

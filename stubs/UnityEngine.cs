@@ -129,7 +129,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject == null ? null : gameObject.transform; } }
-		public override string name { get { return gameObject == null ? base.name : gameObject.name; } set { if (gameObject != null) gameObject.name = value; } }
+		public override string name { get { return gameObject == null ? base.name : gameObject.name; } }
 		internal bool awoken;
 
 		public T GetComponent<T> ()
@@ -244,7 +244,6 @@ namespace UnityEngine
 
 		public Transform parent {
 			get { return parentTransform; }
-			set { SetParent (value); }
 		}
 
 		public void SetParent (Transform p)
@@ -324,15 +323,12 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		public int width, height;
 	}
 
 	public class Texture2D : Texture
 	{
 		public Texture2D (int width, int height)
 		{
-			this.width = width;
-			this.height = height;
 		}
 	}
 
