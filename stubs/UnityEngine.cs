@@ -30,22 +30,12 @@ namespace UnityEngine
 		public override bool Equals (object o) { return o is Object && this == (Object)o; }
 		public override int GetHashCode () { return base.GetHashCode (); }
 
-		public static T Instantiate<T> (T original) where T : Object
-		{
-			GameObject source = original as GameObject ?? ((Component)(object)original).gameObject;
-			GameObject copy = Host.Clone (source);
-			if (original is GameObject)
-				return (T)(object)copy;
-			return (T)(object)copy.components [source.components.IndexOf ((Component)(object)original)];
-		}
-
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			T copy = Instantiate (original);
-			Transform t = copy is GameObject ? ((GameObject)(object)copy).transform : ((Component)(object)copy).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return copy;
+			GameObject copy = new GameObject (original.name + "(Clone)");
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
+			return (T)(object)copy;
 		}
 
 		/// <summary>Destroys at the end of this frame, or after t scaled seconds; null is ignored.</summary>
@@ -139,17 +129,12 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject == null ? null : gameObject.transform; } }
-		public override string name { get { return gameObject == null ? base.name : gameObject.name; } set { if (gameObject != null) gameObject.name = value; } }
+		public override string name { get { return gameObject == null ? base.name : gameObject.name; } }
 		internal bool awoken;
 
 		public T GetComponent<T> ()
 		{
 			return gameObject == null ? default(T) : gameObject.GetComponent<T> ();
-		}
-
-		internal Component Copy ()
-		{
-			return (Component)MemberwiseClone ();
 		}
 	}
 
@@ -187,7 +172,7 @@ namespace UnityEngine
 	public class Coroutine
 	{
 		internal readonly MonoBehaviour owner;
-		readonly Stack<IEnumerator> stack = new Stack<IEnumerator> ();
+		readonly IEnumerator routine;
 		object waitFor;
 		int waitFrame;
 		internal bool done;
@@ -195,7 +180,7 @@ namespace UnityEngine
 		internal Coroutine (MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			stack.Push (routine);
+			this.routine = routine;
 		}
 
 		internal bool Ready ()
@@ -206,24 +191,14 @@ namespace UnityEngine
 				return Time.time >= ((WaitForSeconds)waitFor).until - 1e-5f;
 			if (waitFor is WWW)
 				return ((WWW)waitFor).isDone;
-			if (waitFor is Coroutine)
-				return ((Coroutine)waitFor).done;
 			return true;
 		}
 
 		internal void Step ()
 		{
 			try {
-				while (stack.Count > 0) {
-					if (!stack.Peek ().MoveNext ()) {
-						stack.Pop ();
-						continue;
-					}
-					object current = stack.Peek ().Current;
-					if (current is IEnumerator) {
-						stack.Push ((IEnumerator)current);
-						continue;
-					}
+				if (routine.MoveNext ()) {
+					object current = routine.Current;
 					if (current is WaitForSeconds)
 						((WaitForSeconds)current).until = Time.time + ((WaitForSeconds)current).seconds;
 					waitFor = current;
@@ -269,7 +244,6 @@ namespace UnityEngine
 
 		public Transform parent {
 			get { return parentTransform; }
-			set { SetParent (value); }
 		}
 
 		public void SetParent (Transform p)
@@ -349,15 +323,12 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		public int width, height;
 	}
 
 	public class Texture2D : Texture
 	{
 		public Texture2D (int width, int height)
 		{
-			this.width = width;
-			this.height = height;
 		}
 	}
 
