@@ -20,6 +20,7 @@ static class Program
 		Scenes.Register ();
 		Host.LoadPrefs (Environment.GetEnvironmentVariable ("AIRLINER_PREFS") ?? "playerprefs.json");
 		Host.Load (args.Length > 0 ? string.Join (" ", args) : "splash");
+		Host.Frame ();
 		string line;
 		while ((line = Console.ReadLine ()) != null && Run (line)) {
 		}
