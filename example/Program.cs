@@ -85,14 +85,16 @@ static class Program
 				break;
 			case "show":
 				Console.WriteLine ("scene: " + Application.loadedLevelName);
-				GameObject plane = GameObject.Find ("Cube");
+				GameObject plane = GameObject.Find ("Cube"), needle = GameObject.Find ("speedNeedleRotate");
 				if (plane != null)
 					Console.WriteLine ("  plane: x " + plane.transform.position.x.ToString ("F0") + ", height " + plane.transform.position.y.ToString ("F1")
-						+ ", nose " + Mathf.DeltaAngle (0, plane.transform.eulerAngles.z).ToString ("F0"));
+						+ ", nose " + Mathf.DeltaAngle (0, plane.transform.eulerAngles.z).ToString ("F0")
+						+ (needle != null ? ", needle " + Mathf.DeltaAngle (0, needle.transform.eulerAngles.z).ToString ("F0") : ""));
 				foreach (Text t in Host.Active<Text> ().Where (t => t.text != ""))
 					Console.WriteLine ("  " + t.name + ": " + t.text.Replace ("\n", " / "));
 				foreach (Image i in Host.Active<Image> ().Where (i => i.sprite != null))
 					Console.WriteLine ("  " + i.name + ": picture " + i.sprite.name);
+				Console.WriteLine ("  open: " + string.Join (", ", Scenes.Hidden.Where (h => h.activeInHierarchy).Select (h => h.name)));
 				break;
 			case "pref":
 				Console.WriteLine (w [1] + " = " + Pref (w [1]));

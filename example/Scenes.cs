@@ -29,6 +29,8 @@ public static class Scenes
 	};
 
 	static Dictionary<string, GameObject> made = new Dictionary<string, GameObject> ();
+	/// <summary>The objects that the scene's set-up hid at its start, in that order.</summary>
+	public static readonly List<GameObject> Hidden = new List<GameObject> ();
 
 	public static void Register ()
 	{
@@ -58,6 +60,7 @@ public static class Scenes
 
 	static void Hide (params string[] names)
 	{
+		Hidden.AddRange (names.Select (n => made [n]));
 		foreach (string name in names)
 			made [name].SetActive (false);
 	}
@@ -122,6 +125,7 @@ public static class Scenes
 	static void Start ()
 	{
 		made = new Dictionary<string, GameObject> ();
+		Hidden.Clear ();
 	}
 
 	/// <summary>The game's database object. The splash parses it; a scene started by name, with no database read
@@ -208,7 +212,7 @@ public static class Scenes
 		Add<LoadingManager> (Make ("LoadingManager"));
 		Hide ("routecan", "Objcan", "Skincan", "storeCanvas", "instractions", "bonusPanel", "NoMoneyPanel", "missionCan", "loading",
 			"panel", "popup1", "popUp1Window2", "popUp1Window3", "notifImage", "pilotGoodLuck", "energy1", "energy2", "energy3",
-			"energy4", "energy5", "energy6");
+			"energy4", "energy5", "energy6", "fingers0", "fingers1", "fingers2");
 		for (int i = 0; i < 10; i++)
 			Hide ("CoolDownTexts" + i);
 	}
