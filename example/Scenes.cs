@@ -204,8 +204,11 @@ public static class Scenes
 		Into ("routecan", "routeButtons", "costTexts");
 		Into ("missionCan", "lockedIcons", "houreToUnlockTexts", "CoolDownTexts", "priceTexts", "timeText");
 		Into ("bonusPanel", "winBonusTxt", "collect");
-		Into ("Skincan", "Blue", "Red", "Green", "Royal", "Black", "redMoneyText", "greenMoneyText", "fenvodorMoneyText",
-			"royalMoneyText", "moneyTxt");
+		Into ("redmoney", "redMoneyText");
+		Into ("greenmoney", "greenMoneyText");
+		Into ("royalmoney", "royalMoneyText");
+		Into ("blackmoney", "fenvodorMoneyText");
+		Into ("Skincan", "Blue", "Red", "Green", "Royal", "Black", "redmoney", "greenmoney", "royalmoney", "blackmoney", "moneyTxt");
 		Into ("can", "City1", "City2", "clocktxt", "moneytxt", "FlightCostText", "instractions", "dailyBonusTxt", "bonusImage", "notif");
 		Add<RewardVideoManager> (Make ("_VM"));
 		Add<Prime31IAPManager> (Make ("IAP"));
