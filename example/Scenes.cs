@@ -204,10 +204,7 @@ public static class Scenes
 		Into ("routecan", "routeButtons", "costTexts");
 		Into ("missionCan", "lockedIcons", "houreToUnlockTexts", "CoolDownTexts", "priceTexts", "timeText");
 		Into ("bonusPanel", "winBonusTxt", "collect");
-		Into ("redmoney", "redMoneyText");
-		Into ("greenmoney", "greenMoneyText");
-		Into ("royalmoney", "royalMoneyText");
-		Into ("blackmoney", "fenvodorMoneyText");
+		PriceTags ();
 		Into ("Skincan", "Blue", "Red", "Green", "Royal", "Black", "redmoney", "greenmoney", "royalmoney", "blackmoney", "moneyTxt");
 		Into ("can", "City1", "City2", "clocktxt", "moneytxt", "FlightCostText", "instractions", "dailyBonusTxt", "bonusImage", "notif");
 		Add<RewardVideoManager> (Make ("_VM"));
@@ -225,6 +222,16 @@ public static class Scenes
 		Start ();
 		NeedDatabase ();
 		Add<skinsCanvas> (Make ("Skins"));
+		PriceTags ();
+	}
+
+	/// <summary>Each skin's price text under its price tag, so that it hides with the tag of a bought skin.</summary>
+	static void PriceTags ()
+	{
+		Into ("redmoney", "redMoneyText");
+		Into ("greenmoney", "greenMoneyText");
+		Into ("royalmoney", "royalMoneyText");
+		Into ("blackmoney", "fenvodorMoneyText");
 	}
 
 	/// <summary>Every flight level: the plane "Cube" with the camera as its child, the flight logic on the camera.</summary>

@@ -173,7 +173,7 @@ public class MapTests
 			"royalMoneyText", "moneyTxt" }.Select (Play.Text)));
 		Click ("Skincan", "skinsCanvas.red");
 		Ints ("money=25000 redunlock=1");
-		Shown ("!redmoney");
+		Shown ("!redmoney", "!redMoneyText");
 		Assert.Equal ("blue", PlayerPrefs.GetString ("color", "blue"));
 		Click ("Skincan", "skinsCanvas.red");
 		Assert.Equal ("red", PlayerPrefs.GetString ("color"));
@@ -186,6 +186,7 @@ public class MapTests
 		Loaded ("colors");
 		Assert.Equal ("5,000$", Play.Text ("redMoneyText"));
 		Assert.False (Play.Get<Button> ("Red").interactable);
+		Shown ("!redMoneyText", "greenMoneyText");
 		Play.NoErrors ();
 	}
 
