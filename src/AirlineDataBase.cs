@@ -37,13 +37,13 @@ public class AirlineDataBase : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Coroutine. When there is no connection or the download fails, callback runs here. After a
-	/// successful download it is passed on to parseXml.
+	/// Coroutine. The callback runs once on each exit: no connection, a failed download, or after
+	/// the downloaded file is parsed (or, when it does not parse, after the bundled values are back).
 	/// </summary>
 	public IEnumerator DownloadDataBase (Action callback = null)
 	{
-		// GetHtmlFromUri blocks the calling thread. An empty result means the request threw or
-		// returned a status outside 200–298, and it is treated as no connection.
+		// GetHtmlFromUri blocks the calling thread until it answers or times out. An empty result
+		// means the request threw, timed out or returned a status outside 200–298: no connection.
 		string HtmlText = GetHtmlFromUri ("http://google.com");
 
 		if (HtmlText == "") {
@@ -60,12 +60,20 @@ public class AirlineDataBase : MonoBehaviour
 				yield return download;
 			}
 
-			// A download that finished but received zero bytes is handled as a failure.
-			if (download.isDone && download.bytesDownloaded > 0) {
+			// A download that finished with zero bytes or an error status is handled as a failure.
+			if (download.isDone && download.bytesDownloaded > 0 && string.IsNullOrEmpty (download.error)) {
 				Debug.Log ("finishdownloading");
 				string xml = download.text;
 
-				parseXml (xml, callback);
+				try {
+					parseXml (xml);
+				} catch (Exception e) {
+					// A file that does not read as the database goes back to the bundled values.
+					Debug.Log ("download failed: " + e.Message);
+					parseXml (defaultXml.text);
+				}
+				if (callback != null)
+					callback ();
 			} else {
 				Debug.Log ("download failed");
 				if (callback != null)
@@ -237,12 +245,14 @@ public class AirlineDataBase : MonoBehaviour
 	/// <summary>
 	/// On success this returns the first 80 characters of the response body. If the body is
 	/// shorter, the unread slots stay '\0' and are still appended, so a successful result is always
-	/// 80 characters long. Any exception gives an empty string.
+	/// 80 characters long. Any exception, a timeout included, gives an empty string.
 	/// </summary>
 	public string GetHtmlFromUri (string resource)
 	{
 		string html = string.Empty;
 		HttpWebRequest req = (HttpWebRequest)WebRequest.Create (resource);
+		// The probe runs on the main thread: a stalled network must not hold the game for long.
+		req.Timeout = 5000;
 		try {
 			using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse ()) {
 				// The upper bound is exclusive, so status 299 counts as a failure.

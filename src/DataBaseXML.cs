@@ -4,6 +4,7 @@ using System.Xml;
 using System.IO;
 using System;
 using System.Net;
+using System.Globalization;
 
 /// <summary>
 /// Holds game tuning values. The bundled XML is parsed first, then a downloaded copy, when
@@ -79,12 +80,13 @@ public class DataBaseXML : MonoBehaviour
     }
     
 	 /// <summary>
-	 /// The callback runs on each exit: no connection, failed download, or after parseXml finishes.
+	 /// The callback runs on each exit: no connection, failed download, or after the downloaded file
+	 /// is parsed (or, when it does not parse, after the bundled values are back).
 	 /// </summary>
 	 public IEnumerator DownloadDataBase(System.Action callback = null)
     {
-        // A synchronous probe that blocks this frame until it answers or fails. An empty result
-        // means no usable connection.
+        // A synchronous probe that blocks this frame until it answers, fails or times out. An empty
+        // result means no usable connection.
         string x = GetHtmlFromUri("https://www.baidu.com/");
         if(x==string.Empty)
         {
@@ -101,13 +103,24 @@ public class DataBaseXML : MonoBehaviour
             yield return www;
         }
 
-        // With zero bytes, the values parsed from the bundled XML are kept.
-        if (www.isDone && www.bytesDownloaded > 0)
+        // With zero bytes or an error status, the values parsed from the bundled XML are kept.
+        if (www.isDone && www.bytesDownloaded > 0 && string.IsNullOrEmpty(www.error))
         {
             Debug.Log("finishdownloading");
 
             string data = www.text;
-            parseXml(data, callback);
+            try
+            {
+                parseXml(data);
+            }
+            catch (Exception e)
+            {
+                // A file that does not read as the database goes back to the bundled values.
+                Debug.Log("download failed: " + e.Message);
+                parseXml(defaultXml.text);
+            }
+            if (callback != null)
+                callback();
             
 
         }else
@@ -154,8 +167,8 @@ public class DataBaseXML : MonoBehaviour
 
              node = node.NextSibling;
              float number = 0f;
-             // Parsing uses the current culture's number format.
-             float.TryParse(node.InnerXml,out number);
+             // The file writes decimals with a dot, whatever the device's culture.
+             float.TryParse(node.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out number);
              if(number>0f)
                 structToUse[i].multiplier=number;
 
@@ -187,7 +200,7 @@ public class DataBaseXML : MonoBehaviour
 
              node = node.NextSibling;
              float number = 0f;
-             float.TryParse(node.InnerXml,out number);
+             float.TryParse(node.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out number);
              if(number>0f)
                 missionStruct[i].multiplier=number;
 
@@ -225,7 +238,7 @@ public class DataBaseXML : MonoBehaviour
              {
                     float x = 0;
                     
-                    float.TryParse(node6.InnerXml,out x);
+                    float.TryParse(node6.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out x);
                        tierTime[i]= x;
                    
                    
@@ -333,7 +346,7 @@ public class DataBaseXML : MonoBehaviour
 
              node = node.NextSibling;
              float number = 0f;
-             float.TryParse(node.InnerXml,out number);
+             float.TryParse(node.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out number);
              if(number>0f)
                 structToUse[i].multiplier=number;
 
@@ -364,7 +377,7 @@ public class DataBaseXML : MonoBehaviour
 
              node = node.NextSibling;
              float number = 0f;
-             float.TryParse(node.InnerXml,out number);
+             float.TryParse(node.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out number);
              if(number>0f)
                 missionStruct[i].multiplier=number;
 
@@ -399,7 +412,7 @@ public class DataBaseXML : MonoBehaviour
              {
                     float x = 0;
                     
-                    float.TryParse(node6.InnerXml,out x);
+                    float.TryParse(node6.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out x);
                        tierTime[i]= x;
                    
                    
@@ -480,13 +493,15 @@ public class DataBaseXML : MonoBehaviour
 
 	
 	  /// <summary>
-	  /// Returns at most 80 characters of the body, or empty on any exception. A non-2xx status
-	  /// that does not throw also returns empty.
+	  /// Returns at most 80 characters of the body, or empty on any exception, a timeout included.
+	  /// A non-2xx status that does not throw also returns empty.
 	  /// </summary>
 	  public string GetHtmlFromUri(string resource)
     {
         string html = string.Empty;
         HttpWebRequest req = (HttpWebRequest)WebRequest.Create(resource);
+        // The probe runs on the main thread: a stalled network must not hold the game for long.
+        req.Timeout = 5000;
         try
         {
             using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())

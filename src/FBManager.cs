@@ -84,12 +84,12 @@ public class FBManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Logs socialLogin with status false on error. Otherwise it refreshes the menu and logs true
-    /// with the same fields.
+    /// Logs socialLogin with status false on error or when the player cancels. Otherwise it
+    /// refreshes the menu and logs true with the same fields.
     /// </summary>
     void AuthCallBack(IResult result)
     {
-        if (result.Error != null)
+        if (result.Error != null || result.Cancelled)
         {
             Debug.Log(result.Error);
             Dictionary<string,string> datas = new Dictionary<string,string>();

@@ -1047,7 +1047,7 @@ public class logicS : MonoBehaviour
 			}
 			
 			// Every comfort penalty below (food, low flight, dive, gears) stops once no passenger
-			// is happy. Each tick moves sicknum passengers from happy to sick.
+			// is happy. Each tick moves sicknum passengers from happy to sick, or the rest of them.
 			if (happyNum > 0)
 			{
 				// During the meal window, timerFood drains only while tilted beyond about 11.5
@@ -1058,8 +1058,8 @@ public class logicS : MonoBehaviour
 					foodon.SetActive(true);
 					foodoff.SetActive(false);
 					if (timerFood <= 0f){
-						happyNum -= sicknum;
-						sickNum += sicknum;
+						sickNum += Mathf.Min(sicknum, happyNum);
+						happyNum -= Mathf.Min(sicknum, happyNum);
 						timerFood = 1f;
 						randomSound = Random.Range(1, 5);
 						if(randomSound == 1f){
@@ -1098,8 +1098,8 @@ public class logicS : MonoBehaviour
 			if(plane.transform.position.y < 40f ){
 				if (plane.transform.position.x < readytodec - 500f && planeScript.takeoff){
 					if (timerTurb <= 0f){
-						happyNum -= sicknum;
-						sickNum += sicknum;
+						sickNum += Mathf.Min(sicknum, happyNum);
+						happyNum -= Mathf.Min(sicknum, happyNum);
 						timerTurb = 3f;
 						randomSound = Random.Range(1, 5);
 						if(randomSound == 1f){
@@ -1134,8 +1134,8 @@ public class logicS : MonoBehaviour
 			// is not refilled when the plane levels out, so partial time carries over to the next
 			// dive.
 			if (timerDive <= 0f) {
-				happyNum -= sicknum;
-				sickNum += sicknum;
+				sickNum += Mathf.Min(sicknum, happyNum);
+				happyNum -= Mathf.Min(sicknum, happyNum);
 				timerDive = 1f;
 				randomSound = Random.Range(1, 5);
 				if(randomSound == 1f){
@@ -1180,8 +1180,8 @@ public class logicS : MonoBehaviour
 			// 3 s, but only before readytodec. Once the timer reaches zero it stays there.
 			if (timerGears <= 0f) {
 				if(plane.transform.position.x < readytodec){
-				happyNum -= sicknum;
-				sickNum += sicknum;
+				sickNum += Mathf.Min(sicknum, happyNum);
+				happyNum -= Mathf.Min(sicknum, happyNum);
 				timerGears = 3f;
 				randomSound = Random.Range(1, 5);
 				if(randomSound == 1f){

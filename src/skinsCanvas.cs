@@ -291,7 +291,7 @@ public class skinsCanvas : MonoBehaviour
 			parameters.Add ("currentActiveMissions", PlayerPrefs.GetInt ("activeMissions", 1).ToString ());
 			parameters.Add ("totalRealMoneySpent", PlayerPrefs.GetInt ("moneySpent", 0).ToString ());
 			parameters.Add ("sessionNum", PlayerPrefs.GetInt ("session", 0).ToString ());
-			parameters.Add ("skinType", "FENVODORBlank");
+			parameters.Add ("skinType", "FENVODORBlack");
 			parameters.Add ("skinPrice", DataBaseXML.instane.skinsAmounts[2].ToString());
 			AnalyticsManager.LogEvent ("skinPurchase", parameters);
 

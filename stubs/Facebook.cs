@@ -13,6 +13,7 @@ namespace Facebook.Unity {
 
 	public interface IResult {
 		string Error { get; }
+		bool Cancelled { get; }
 		string RawResult { get; }
 		IDictionary<string, object> ResultDictionary { get; }
 	}
@@ -30,6 +31,7 @@ namespace Facebook.Unity {
 	/// </summary>
 	class Result : ILoginResult, IGraphResult {
 		public string Error { get; set; }
+		public bool Cancelled { get; }
 		public string RawResult { get; }
 		public IDictionary<string, object> ResultDictionary { get; set; }
 		public Texture2D Texture { get; set; }

@@ -470,5 +470,6 @@ namespace UnityEngine
 		public bool isDone { get { return download.IsCompleted; } }
 		public int bytesDownloaded { get { return download.IsCompletedSuccessfully ? download.Result.Length : 0; } }
 		public string text { get { return download.IsCompletedSuccessfully ? System.Text.Encoding.UTF8.GetString (download.Result) : ""; } }
+		public string error { get { return download.IsFaulted ? download.Exception.GetBaseException ().Message : null; } }
 	}
 }

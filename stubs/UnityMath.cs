@@ -153,6 +153,7 @@ namespace UnityEngine
 		}
 		public static float Abs (float v) { return Math.Abs (v); }
 		public static float Min (float a, float b) { return Math.Min (a, b); }
+		public static int Min (int a, int b) { return Math.Min (a, b); }
 		public static float Max (float a, float b) { return Math.Max (a, b); }
 		public static float Tan (float f) { return (float)Math.Tan (f); }
 		public static float Atan2 (float y, float x) { return (float)Math.Atan2 (y, x); }

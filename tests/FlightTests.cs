@@ -278,7 +278,7 @@ public class FlightTests
 	}
 
 	/// <summary>Sick passengers: a missed radio call (clamped at no happy one left), and food, low-flight, dive and
-	/// gear penalties with their boxes after 1, 30, 1 and 40 seconds.</summary>
+	/// gear penalties with their boxes after 1, 30, 1 and 40 seconds (sicknum at a time, or the happy ones left).</summary>
 	[Theory]
 	[InlineData (1001, 60, 0, false, 40, 0.05f, 25, "")]
 	[InlineData (1001, 60, 0, false, 10, 0.05f, 0, "")]
@@ -287,12 +287,14 @@ public class FlightTests
 	[InlineData (600, 60, -15, false, 40, 1.2f, 39, "你下降速度太快了")]
 	[InlineData (600, 60, 20, false, 40, 1.2f, 39, "你爬升太快了")]
 	[InlineData (600, 60, 0, true, 40, 40.5f, 39, "你在飞行过程中没有升起机轮。")]
-	public void PenaltiesMakePassengersSick (float x, float y, float nose, bool gearsDown, int happy, float seconds, int after, string box)
+	[InlineData (1700, 30, 0, false, 3, 1.2f, 0, "乘客吃的很稳定!", 5)]
+	public void PenaltiesMakePassengersSick (float x, float y, float nose, bool gearsDown, int happy, float seconds, int after, string box, int sicknum = 1)
 	{
-		Level ();
+		Level ("sicknum", sicknum);
 		if (x != 1001)
 			Host.Click (Cam, "logicS.mic1button");
 		L.happyNum = happy;
+		L.sickNum = 40 - happy;
 		At (x, y, nose).gearsDown = gearsDown;
 		Host.Wait (seconds);
 		Assert.Equal (after, L.happyNum);

@@ -2,7 +2,11 @@
 // periodic bonus, the skin shop, special missions, the first-mission guide, the map panels and the back key; then the
 // rules those rest on.
 using System;
+using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Facebook.Unity;
 using UnityEngine;
 using UnityEngine.UI;
@@ -47,16 +51,22 @@ public class MapTests
 
 	static double MinutesTo (string key) { return (DateTime.FromBinary (long.Parse (PlayerPrefs.GetString (key))) - DateTime.Now).TotalMinutes; }
 
-	/// <summary>Job 1: the splash parses the database, finds no connection, writes the objective texts and a tip,
-	/// then loads the takeoff tutorial (with its settings) on a first run, else the main menu.</summary>
+	/// <summary>Job 1: the splash parses the database (its decimals on a device that writes a comma), finds no
+	/// connection, writes the objective texts and a tip, then loads the takeoff tutorial (with its settings) on a first
+	/// run, else the main menu.</summary>
 	[Theory]
 	[InlineData (0, "tutorialTakeoff")]
 	[InlineData (1, "mainMenu")]
 	public void StartUpLoadsTheTutorialOnceThenTheMainMenu (int tutorialDone, string next)
 	{
 		Play.Start ("splash", "takeofftutorial", tutorialDone);
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone ();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
 		Text tip = Play.Get<Text> ("tiptext");
 		Host.Frames (2);
+		Assert.Equal (1.5f, DataBaseXML.instane.structToUse [0].multiplier);
 		Assert.True (Play.Logged ("no connection") || Play.Logged ("download failed"));
 		Assert.Equal ("成功起飞 在发动机故障中幸存", PlayerPrefs.GetString ("obj1") + " " + PlayerPrefs.GetString ("obj27"));
 		Assert.StartsWith ("提示", tip.text);
@@ -64,6 +74,22 @@ public class MapTests
 		Assert.Equal (tutorialDone == 0 ? "tutorialTakeoff" : "", PlayerPrefs.GetString ("whatlevel"));
 		Assert.Equal (tutorialDone == 0 ? 6487f : 0f, PlayerPrefs.GetFloat ("startrunway"));
 		Play.NoErrors ();
+	}
+
+	/// <summary>The start-up's connection probe gives up on a server that never answers, rather than hold the game.</summary>
+	[Fact]
+	public void ConnectionProbeGivesUpOnASilentServer ()
+	{
+		Play.Start ("splash");
+		TcpListener silent = new TcpListener (IPAddress.Loopback, 0);
+		silent.Start ();
+		try {
+			Stopwatch clock = Stopwatch.StartNew ();
+			Assert.Equal ("", DataBaseXML.instane.GetHtmlFromUri ("http://localhost:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/"));
+			Assert.InRange (clock.Elapsed.TotalSeconds, 0, 10);
+		} finally {
+			silent.Stop ();
+		}
 	}
 
 	/// <summary>Job 2: the login button shows; a login is refused without an account; with a test account the name and
@@ -113,6 +139,10 @@ public class MapTests
 			+ " " + PlayerPrefs.GetFloat ("flightTime"));
 		Assert.True (Play.Logged ("flightPrice=95"));
 		Loaded ("japan - china");
+		Map ("money", 1000, "israeljapan", 1);
+		Tap ("israel", "tokyo");
+		Cmd ("mapLogic.FlyButton");
+		Assert.True (PlayerPrefs.GetFloat ("radio2start") < PlayerPrefs.GetFloat ("radio2end"));
 		Play.NoErrors ();
 	}
 
