@@ -106,7 +106,9 @@ public class turbS : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-
+		// Paused, the turbulence waits too: its timer stands still, and so must its pull.
+		if (planeScript.paused)
+			return;
 
 		if (plane.transform.position.y >= 40) {
 			if (plane.transform.position.x >= RandomTurb1 && ready1 == true && turbNum > 0) {

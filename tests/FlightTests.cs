@@ -394,7 +394,7 @@ public class FlightTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Turbulence pushes the plane down, an engine failure halves its speed, failed gears stay up, the fuel
+	/// <summary>Turbulence pushes the plane down (as much after a pause in it), an engine failure halves its speed, failed gears stay up, the fuel
 	/// runs out past 2 x fueldis and a bird strike brings the plane down.</summary>
 	[Theory]
 	[InlineData ("turbulence")]
@@ -411,8 +411,11 @@ public class FlightTests
 			Host.Frame ();
 			Assert.Equal ("前方有气流会导致颠簸，注意躲避!.", Play.Text ("GreenstatusTxt"));
 			Until (() => P.StartTurb1, 150);
+			Host.Click (Cam, "logicS.pausebutton");
+			Host.Frames (150);
+			Host.Click (Cam, "logicS.resumebutton");
 			Host.Wait (2f);
-			Assert.True (P.height < 50f);
+			Assert.True (P.height < 50f && !P.crush);
 			break;
 		case "engine":
 			Level ("enginefail", 10, "tier", 2);
