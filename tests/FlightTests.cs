@@ -394,8 +394,8 @@ public class FlightTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Turbulence pushes the plane down (as much after a pause in it), an engine failure halves its speed, failed gears stay up, the fuel
-	/// runs out past 2 x fueldis and a bird strike brings the plane down.</summary>
+	/// <summary>Turbulence pushes the plane down (no harder after a pause in it), an engine failure halves its speed,
+	/// failed gears stay up, the fuel runs out past 2 x fueldis and a bird strike brings the plane down.</summary>
 	[Theory]
 	[InlineData ("turbulence")]
 	[InlineData ("engine")]

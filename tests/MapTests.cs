@@ -119,7 +119,8 @@ public class MapTests
 	}
 
 	/// <summary>Job 3: two pins name the cities and show the fare; ClearButton clears all; FlyButton on an unlocked
-	/// route, with money just covering the fare, takes it, writes the route's settings and loads its level.</summary>
+	/// route, with money just covering the fare, takes it, writes the route's settings and loads its level (israel-japan's
+	/// second radio window opens before it closes).</summary>
 	[Fact]
 	public void MapPicksTwoCitiesAndFliesTheRoute ()
 	{
