@@ -143,7 +143,7 @@ public static class Scenes
 
 	static void NeedDatabase ()
 	{
-		if (DataBaseXML.instane is null)
+		if (DataBaseXML.instance is null)
 			Database (true);
 	}
 

@@ -16,7 +16,7 @@ public class DataBaseXML : MonoBehaviour
     /// <summary>
     /// Set in Awake, so it points at the last instance to wake.
     /// </summary>
-    public static DataBaseXML instane;
+    public static DataBaseXML instance;
 
     //values
     public int[] missionsTime;
@@ -76,7 +76,7 @@ public class DataBaseXML : MonoBehaviour
     string url="https://downloads.example/textXmLv2.xml";
     
     void Awake(){
-         instane = this;
+         instance = this;
     }
     
 	 /// <summary>

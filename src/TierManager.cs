@@ -16,14 +16,14 @@ public class TierManager : MonoBehaviour {
 	/// never lowered.
 	/// </summary>
 	void Start (){
-		for (int t = 1; t <= DataBaseXML.instane.tierTime.Length; t++) {
-			if (PlayerPrefs.GetFloat ("time", 0) >= DataBaseXML.instane.tierTime [t - 1] && t > PlayerPrefs.GetInt ("tier", 1)) {
+		for (int t = 1; t <= DataBaseXML.instance.tierTime.Length; t++) {
+			if (PlayerPrefs.GetFloat ("time", 0) >= DataBaseXML.instance.tierTime [t - 1] && t > PlayerPrefs.GetInt ("tier", 1)) {
 				PlayerPrefs.SetInt ("tier", t);
 			}
 		}
 	}
 
 	public int GetBonusReward (){
-		return DataBaseXML.instane.bonusAmounts [PlayerPrefs.GetInt ("tier", 1) - 1];
+		return DataBaseXML.instance.bonusAmounts [PlayerPrefs.GetInt ("tier", 1) - 1];
 	}
 }

@@ -239,7 +239,7 @@ public class mapLogic : MonoBehaviour
         for (int i = 0; i < CostArray.Length; i++)
         {
             // Only the cost is overwritten; each name keeps its inspector value.
-            CostArray[i].cost = DataBaseXML.instane.structToUse[i].flyCost;
+            CostArray[i].cost = DataBaseXML.instance.structToUse[i].flyCost;
         }
     }
 
@@ -513,10 +513,10 @@ public class mapLogic : MonoBehaviour
                     // Row 0 of structToUse belongs to this route. Each later branch reads its own
                     // row, counting up to 27, for continue cost, the fare used in minmoney and the
                     // money multiplier.
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[0].continueCost);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[0].continueCost);
 					// Integer division truncates before the 5 is added, so a flyCost of 95 gives
 					// 95 / 10 + 5 = 14.
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[0].flyCost / 10 + 5);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[0].flyCost / 10 + 5);
 					// Every branch writes the same full set of keys. PlayerPrefs keep values from
 					// the previous flight, so a key left out of a branch would carry over the last
 					// route's value.
@@ -537,7 +537,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 30);
 					PlayerPrefs.SetInt ("ok", 15);
 					PlayerPrefs.SetFloat ("flightTime", 2.5f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[0].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[0].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 1600f);
 					PlayerPrefs.SetFloat ("foodend", 2000f);
 					PlayerPrefs.SetInt ("sicknum", 1);
@@ -594,9 +594,9 @@ public class mapLogic : MonoBehaviour
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
                     // Row 1 of structToUse.
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[1].continueCost);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[1].continueCost);
 					// Here 10 is added instead of 5, so a flyCost of 150 gives 15 + 10 = 25.
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[1].flyCost / 10 + 10);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[1].flyCost / 10 + 10);
 					PlayerPrefs.SetFloat ("divide", 4f);
 					PlayerPrefs.SetFloat ("finalhight", 0.36f);
 					PlayerPrefs.SetFloat ("gearsmoke", 1f);
@@ -612,7 +612,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 30);
 					PlayerPrefs.SetInt ("ok", 15);
 					PlayerPrefs.SetFloat ("flightTime", 3.7f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[1].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[1].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 2500f);
 					PlayerPrefs.SetFloat ("foodend", 3000f);
 					PlayerPrefs.SetInt ("sicknum", 1);
@@ -649,10 +649,10 @@ public class mapLogic : MonoBehaviour
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
                     // Row 2 of structToUse; this is the last tier 1 route.
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[2].continueCost);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[2].continueCost);
 					// From here on, minmoney is a truncated tenth of the fare with nothing added.
 					// A flyCost of 249 gives 24, and a fare under 10 gives 0.
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[2].flyCost / 10);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[2].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 3f);
 					PlayerPrefs.SetFloat ("finalhight", 0.36f);
 					PlayerPrefs.SetFloat ("gearsmoke", 1f);
@@ -668,7 +668,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 30);
 					PlayerPrefs.SetInt ("ok", 15);
 					PlayerPrefs.SetFloat ("flightTime", 3.2f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[2].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[2].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 2000f);
 					PlayerPrefs.SetFloat ("foodend", 2500f);
 					PlayerPrefs.SetInt ("sicknum", 1);
@@ -704,8 +704,8 @@ public class mapLogic : MonoBehaviour
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
                     // Row 3; tier 2 runs through row 8.
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[3].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[3].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[3].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[3].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 4f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -721,7 +721,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 125);
 					PlayerPrefs.SetInt ("ok", 50);
 					PlayerPrefs.SetFloat ("flightTime", 3.5f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[3].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[3].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 2500f);
 					PlayerPrefs.SetFloat ("foodend", 3000f);
 					PlayerPrefs.SetInt ("sicknum", 4);
@@ -757,8 +757,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier2");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[4].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[4].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[4].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[4].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 3f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -774,7 +774,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 125);
 					PlayerPrefs.SetInt ("ok", 50);
 					PlayerPrefs.SetFloat ("flightTime", 4.5f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[4].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[4].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 2500f);
 					PlayerPrefs.SetFloat ("foodend", 3000f);
 					PlayerPrefs.SetInt ("sicknum", 4);
@@ -809,8 +809,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier2");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[5].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[5].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[5].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[5].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 3f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -826,7 +826,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 125);
 					PlayerPrefs.SetInt ("ok", 50);
 					PlayerPrefs.SetFloat ("flightTime", 5f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[5].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[5].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 3000f);
 					PlayerPrefs.SetFloat ("foodend", 3500f);
 					PlayerPrefs.SetInt ("sicknum", 4);
@@ -861,8 +861,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier2");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[6].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[6].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[6].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[6].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2.5f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -878,7 +878,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 125);
 					PlayerPrefs.SetInt ("ok", 50);
 					PlayerPrefs.SetFloat ("flightTime", 7f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[6].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[6].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 4500f);
 					PlayerPrefs.SetFloat ("foodend", 5000f);
 					PlayerPrefs.SetInt ("sicknum", 4);
@@ -914,8 +914,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier2");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[7].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[7].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[7].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[7].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2.5f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -931,7 +931,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 125);
 					PlayerPrefs.SetInt ("ok", 50);
 					PlayerPrefs.SetFloat ("flightTime", 7.5f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[7].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[7].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 4500f);
 					PlayerPrefs.SetFloat ("foodend", 5000f);
 					PlayerPrefs.SetInt ("sicknum", 4);
@@ -966,8 +966,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier2");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[8].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[8].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[8].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[8].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2.5f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -983,7 +983,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 125);
 					PlayerPrefs.SetInt ("ok", 50);
 					PlayerPrefs.SetFloat ("flightTime", 7.9f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[8].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[8].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 4500f);
 					PlayerPrefs.SetFloat ("foodend", 5000f);
 					PlayerPrefs.SetInt ("sicknum", 4);
@@ -1019,8 +1019,8 @@ public class mapLogic : MonoBehaviour
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
                     // Row 9; tier 3 runs through row 18.
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[9].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[9].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[9].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[9].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 4f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1036,7 +1036,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 300);
 					PlayerPrefs.SetInt ("ok", 100);
 					PlayerPrefs.SetFloat ("flightTime", 9.3f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[9].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[9].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 7600f);
 					PlayerPrefs.SetFloat ("foodend", 8400f);
 					PlayerPrefs.SetInt ("sicknum", 5);
@@ -1071,8 +1071,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier3");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[10].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[10].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[10].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[10].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 4f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1088,7 +1088,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 300);
 					PlayerPrefs.SetInt ("ok", 100);
 					PlayerPrefs.SetFloat ("flightTime", 7.2f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[10].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[10].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 4300f);
 					PlayerPrefs.SetFloat ("foodend", 4900f);
 					PlayerPrefs.SetInt ("sicknum", 5);
@@ -1123,8 +1123,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier3");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[11].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[11].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[11].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[11].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 3f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1140,7 +1140,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 300);
 					PlayerPrefs.SetInt ("ok", 100);
 					PlayerPrefs.SetFloat ("flightTime", 8.5f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[11].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[11].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 6000f);
 					PlayerPrefs.SetFloat ("foodend", 6800f);
 					PlayerPrefs.SetInt ("sicknum", 5);
@@ -1175,8 +1175,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier3");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[12].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[12].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[12].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[12].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 3f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1192,7 +1192,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 300);
 					PlayerPrefs.SetInt ("ok", 100);
 					PlayerPrefs.SetFloat ("flightTime", 9.7f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[12].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[12].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 6850f);
 					PlayerPrefs.SetFloat ("foodend", 7650f);
 					PlayerPrefs.SetInt ("sicknum", 5);
@@ -1227,8 +1227,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier3");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[13].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[13].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[13].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[13].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 3f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1244,7 +1244,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 300);
 					PlayerPrefs.SetInt ("ok", 100);
 					PlayerPrefs.SetFloat ("flightTime", 9.9f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[13].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[13].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 3000f);
 					PlayerPrefs.SetFloat ("foodend", 3800f);
 					PlayerPrefs.SetInt ("sicknum", 5);
@@ -1279,8 +1279,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier3");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[14].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[14].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[14].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[14].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 3f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1296,7 +1296,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 300);
 					PlayerPrefs.SetInt ("ok", 100);
 					PlayerPrefs.SetFloat ("flightTime", 10.3f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[14].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[14].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 12000f);
 					PlayerPrefs.SetFloat ("foodend", 12800f);
 					PlayerPrefs.SetInt ("sicknum", 5);
@@ -1331,8 +1331,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier3");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[15].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[15].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[15].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[15].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 3f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1348,7 +1348,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 300);
 					PlayerPrefs.SetInt ("ok", 100);
 					PlayerPrefs.SetFloat ("flightTime", 10.8f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[15].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[15].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 7600f);
 					PlayerPrefs.SetFloat ("foodend", 8400f);
 					PlayerPrefs.SetInt ("sicknum", 5);
@@ -1383,8 +1383,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier3");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[16].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[16].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[16].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[16].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 3f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1400,7 +1400,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 300);
 					PlayerPrefs.SetInt ("ok", 100);
 					PlayerPrefs.SetFloat ("flightTime", 11.1f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[16].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[16].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 13000f);
 					PlayerPrefs.SetFloat ("foodend", 13800f);
 					PlayerPrefs.SetInt ("sicknum", 5);
@@ -1435,8 +1435,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier3");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[17].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[17].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[17].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[17].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1452,7 +1452,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 300);
 					PlayerPrefs.SetInt ("ok", 100);
 					PlayerPrefs.SetFloat ("flightTime", 11.9f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[17].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[17].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 5700f);
 					PlayerPrefs.SetFloat ("foodend", 6500f);
 					PlayerPrefs.SetInt ("sicknum", 5);
@@ -1487,8 +1487,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier3");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[18].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[18].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[18].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[18].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1504,7 +1504,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 300);
 					PlayerPrefs.SetInt ("ok", 100);
 					PlayerPrefs.SetFloat ("flightTime", 12.3f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[18].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[18].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 5900f);
 					PlayerPrefs.SetFloat ("foodend", 6700f);
 					PlayerPrefs.SetInt ("sicknum", 5);
@@ -1540,8 +1540,8 @@ public class mapLogic : MonoBehaviour
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
                     // Row 19; tier 4 runs through row 27, the last row any branch reads.
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[19].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[19].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[19].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[19].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1557,7 +1557,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 350);
 					PlayerPrefs.SetInt ("ok", 250);
 					PlayerPrefs.SetFloat ("flightTime", 12.5f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[19].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[19].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 6000f);
 					PlayerPrefs.SetFloat ("foodend", 6800f);
 					PlayerPrefs.SetInt ("sicknum", 10);
@@ -1593,8 +1593,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier4");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[20].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[20].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[20].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[20].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1610,7 +1610,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 350);
 					PlayerPrefs.SetInt ("ok", 250);
 					PlayerPrefs.SetFloat ("flightTime", 13.2f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[20].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[20].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 6000f);
 					PlayerPrefs.SetFloat ("foodend", 6800f);
 					PlayerPrefs.SetInt ("sicknum", 10);
@@ -1645,8 +1645,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier4");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[21].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[21].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[21].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[21].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1662,7 +1662,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 350);
 					PlayerPrefs.SetInt ("ok", 250);
 					PlayerPrefs.SetFloat ("flightTime", 14.3f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[21].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[21].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 4000f);
 					PlayerPrefs.SetFloat ("foodend", 4800f);
 					PlayerPrefs.SetInt ("sicknum", 10);
@@ -1697,8 +1697,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier4");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[22].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[22].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[22].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[22].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1714,7 +1714,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 350);
 					PlayerPrefs.SetInt ("ok", 250);
 					PlayerPrefs.SetFloat ("flightTime", 14.2f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[22].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[22].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 5000f);
 					PlayerPrefs.SetFloat ("foodend", 6000f);
 					PlayerPrefs.SetInt ("sicknum", 10);
@@ -1749,8 +1749,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier4");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[23].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[23].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[23].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[23].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1766,7 +1766,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 350);
 					PlayerPrefs.SetInt ("ok", 250);
 					PlayerPrefs.SetFloat ("flightTime", 14f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[23].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[23].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 3000f);
 					PlayerPrefs.SetFloat ("foodend", 3800f);
 					PlayerPrefs.SetInt ("sicknum", 10);
@@ -1801,8 +1801,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier4");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[24].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[24].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[24].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[24].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1818,7 +1818,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 350);
 					PlayerPrefs.SetInt ("ok", 250);
 					PlayerPrefs.SetFloat ("flightTime", 14.2f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[24].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[24].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 3000f);
 					PlayerPrefs.SetFloat ("foodend", 3800f);
 					PlayerPrefs.SetInt ("sicknum", 10);
@@ -1853,8 +1853,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier4");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[25].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[25].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[25].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[25].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1870,7 +1870,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 350);
 					PlayerPrefs.SetInt ("ok", 250);
 					PlayerPrefs.SetFloat ("flightTime", 15f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[25].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[25].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 7000f);
 					PlayerPrefs.SetFloat ("foodend", 7800f);
 					PlayerPrefs.SetInt ("sicknum", 10);
@@ -1905,8 +1905,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier4");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[26].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[26].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[26].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[26].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1922,7 +1922,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 350);
 					PlayerPrefs.SetInt ("ok", 250);
 					PlayerPrefs.SetFloat ("flightTime", 21.9f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[26].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[26].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 10000f);
 					PlayerPrefs.SetFloat ("foodend", 11000f);
 					PlayerPrefs.SetInt ("sicknum", 10);
@@ -1957,8 +1957,8 @@ public class mapLogic : MonoBehaviour
                     eventParameters.Add("tier", "Tier4");
                     AnalyticsManager.LogEvent("flightStarted", eventParameters);
 
-                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instane.structToUse[27].continueCost);
-					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instane.structToUse[27].flyCost / 10);
+                    PlayerPrefs.SetInt ("continueprice", DataBaseXML.instance.structToUse[27].continueCost);
+					PlayerPrefs.SetInt ("minmoney", DataBaseXML.instance.structToUse[27].flyCost / 10);
 					PlayerPrefs.SetFloat ("divide", 2f);
 					PlayerPrefs.SetFloat ("finalhight", 0.39f);
 					PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1974,7 +1974,7 @@ public class mapLogic : MonoBehaviour
 					PlayerPrefs.SetInt ("great", 350);
 					PlayerPrefs.SetInt ("ok", 250);
 					PlayerPrefs.SetFloat ("flightTime", 22.9f);
-					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instane.structToUse[27].multiplier);
+					PlayerPrefs.SetFloat ("moneyMulti", DataBaseXML.instance.structToUse[27].multiplier);
 					PlayerPrefs.SetFloat ("foodStart", 10000f);
 					PlayerPrefs.SetFloat ("foodend", 11000f);
 					PlayerPrefs.SetInt ("sicknum", 10);

@@ -80,7 +80,7 @@ public class missionScript : MonoBehaviour {
 	{
 		instance = this;
 		// This runs in Awake so the thresholds are ready before any Start. It relies on
-		// DataBaseXML.instane already being loaded with at least ten missionsTime entries. The
+		// DataBaseXML.instance already being loaded with at least ten missionsTime entries. The
 		// inspector values of the MISSIONnTIME fields are always overwritten.
 		getMissionsTimes ();
 	}
@@ -103,16 +103,16 @@ public class missionScript : MonoBehaviour {
 
 	private void getMissionsTimes()
 	{
-		MISSION1TIME =	DataBaseXML.instane.missionsTime [0];
-		MISSION2TIME =	DataBaseXML.instane.missionsTime [1];
-		MISSION3TIME =	DataBaseXML.instane.missionsTime [2];
-		MISSION4TIME =	DataBaseXML.instane.missionsTime [3];
-		MISSION5TIME =	DataBaseXML.instane.missionsTime [4];
-		MISSION6TIME =	DataBaseXML.instane.missionsTime [5];
-		MISSION7TIME =	DataBaseXML.instane.missionsTime [6];
-		MISSION8TIME =	DataBaseXML.instane.missionsTime [7];
-		MISSION9TIME =	DataBaseXML.instane.missionsTime [8];
-		MISSION10TIME =	DataBaseXML.instane.missionsTime [9]; 
+		MISSION1TIME =	DataBaseXML.instance.missionsTime [0];
+		MISSION2TIME =	DataBaseXML.instance.missionsTime [1];
+		MISSION3TIME =	DataBaseXML.instance.missionsTime [2];
+		MISSION4TIME =	DataBaseXML.instance.missionsTime [3];
+		MISSION5TIME =	DataBaseXML.instance.missionsTime [4];
+		MISSION6TIME =	DataBaseXML.instance.missionsTime [5];
+		MISSION7TIME =	DataBaseXML.instance.missionsTime [6];
+		MISSION8TIME =	DataBaseXML.instance.missionsTime [7];
+		MISSION9TIME =	DataBaseXML.instance.missionsTime [8];
+		MISSION10TIME =	DataBaseXML.instance.missionsTime [9]; 
 	}
 
 	/// <summary>
@@ -449,13 +449,13 @@ public class missionScript : MonoBehaviour {
 			// Every key below is written on each start, unused turbulence slots included, because
 			// PlayerPrefs persists. A key skipped here would keep the value from the route started
 			// before.
-			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instane.missionStruct[0].continueCost);
-			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instane.missionStruct[0].multiplier);
+			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instance.missionStruct[0].continueCost);
+			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instance.missionStruct[0].multiplier);
 			// minmoney is the multiplier times the route's passenger count times 5%, cut toward
 			// zero by the int cast. In every route the middle factor equals passnum. With a
 			// multiplier of 1.5 and 150 passengers, 1.5 × 150 × 0.05 = 11.25, which is stored as
 			// 11.
-			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instane.missionStruct[0].multiplier * 100f * 0.05f));
+			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instance.missionStruct[0].multiplier * 100f * 0.05f));
 			PlayerPrefs.SetFloat ("divide", 4f);
 			PlayerPrefs.SetFloat ("finalhight", 0.39f); 
 			PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -528,9 +528,9 @@ public class missionScript : MonoBehaviour {
 			map.loading = true;
 			loading.SetActive(true);
 			Destroy (GameObject.Find ("music"), 0);
-			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instane.missionStruct[1].continueCost);
-			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instane.missionStruct[1].multiplier);
-			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instane.missionStruct[1].multiplier * 100 * 0.05f));
+			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instance.missionStruct[1].continueCost);
+			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instance.missionStruct[1].multiplier);
+			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instance.missionStruct[1].multiplier * 100 * 0.05f));
 			PlayerPrefs.SetFloat ("divide", 3f);
 			PlayerPrefs.SetFloat ("finalhight", 0.39f);
 			PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -594,9 +594,9 @@ public class missionScript : MonoBehaviour {
 			map.loading = true;
 			loading.SetActive(true);
 			Destroy (GameObject.Find ("music"), 0);
-			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instane.missionStruct[2].continueCost);
-			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instane.missionStruct[2].multiplier);
-			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instane.missionStruct[2].multiplier * 150 * 0.05f));
+			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instance.missionStruct[2].continueCost);
+			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instance.missionStruct[2].multiplier);
+			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instance.missionStruct[2].multiplier * 150 * 0.05f));
 			PlayerPrefs.SetFloat ("divide", 2.5f);
 			PlayerPrefs.SetFloat ("finalhight", 0.39f);
 			PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -661,9 +661,9 @@ public class missionScript : MonoBehaviour {
 			map.loading = true;
 			loading.SetActive(true);
 			Destroy (GameObject.Find ("music"), 0);
-			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instane.missionStruct[3].continueCost);
-			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instane.missionStruct[3].multiplier);
-			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instane.missionStruct[3].multiplier * 150 * 0.05f));
+			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instance.missionStruct[3].continueCost);
+			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instance.missionStruct[3].multiplier);
+			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instance.missionStruct[3].multiplier * 150 * 0.05f));
 			PlayerPrefs.SetFloat ("divide", 2.5f);
 			PlayerPrefs.SetFloat ("finalhight", 0.39f);
 			PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -727,9 +727,9 @@ public class missionScript : MonoBehaviour {
 			map.loading = true;
 			loading.SetActive(true);
 			Destroy (GameObject.Find ("music"), 0);
-			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instane.missionStruct[4].continueCost);
-			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instane.missionStruct[4].multiplier);
-			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instane.missionStruct[4].multiplier * 200 * 0.05f));
+			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instance.missionStruct[4].continueCost);
+			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instance.missionStruct[4].multiplier);
+			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instance.missionStruct[4].multiplier * 200 * 0.05f));
 			PlayerPrefs.SetFloat ("divide", 3f);
 			PlayerPrefs.SetFloat ("finalhight", 0.39f);
 			PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -793,9 +793,9 @@ public class missionScript : MonoBehaviour {
 			map.loading = true;
 			loading.SetActive(true);
 			Destroy (GameObject.Find ("music"), 0);
-			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instane.missionStruct[5].continueCost);
-			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instane.missionStruct[5].multiplier);
-			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instane.missionStruct[5].multiplier * 200 * 0.05f));
+			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instance.missionStruct[5].continueCost);
+			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instance.missionStruct[5].multiplier);
+			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instance.missionStruct[5].multiplier * 200 * 0.05f));
 			PlayerPrefs.SetFloat ("divide", 2.5f);
 			PlayerPrefs.SetFloat ("finalhight", 0.39f);
 			PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -859,9 +859,9 @@ public class missionScript : MonoBehaviour {
 			map.loading = true;
 			loading.SetActive(true);
 			Destroy (GameObject.Find ("music"), 0);
-			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instane.missionStruct[6].continueCost);
-			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instane.missionStruct[6].multiplier);
-			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instane.missionStruct[6].multiplier * 300 * 0.05f));
+			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instance.missionStruct[6].continueCost);
+			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instance.missionStruct[6].multiplier);
+			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instance.missionStruct[6].multiplier * 300 * 0.05f));
 			PlayerPrefs.SetFloat ("divide", 3f);
 			PlayerPrefs.SetFloat ("finalhight", 0.39f);
 			PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -924,9 +924,9 @@ public class missionScript : MonoBehaviour {
 			map.loading = true;
 			loading.SetActive(true);
 			Destroy (GameObject.Find ("music"), 0);
-			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instane.missionStruct[7].continueCost);
-			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instane.missionStruct[7].multiplier);
-			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instane.missionStruct[7].multiplier * 300 * 0.05f));
+			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instance.missionStruct[7].continueCost);
+			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instance.missionStruct[7].multiplier);
+			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instance.missionStruct[7].multiplier * 300 * 0.05f));
 			PlayerPrefs.SetFloat ("divide", 4f);
 			PlayerPrefs.SetFloat ("finalhight", 0.39f);
 			PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -990,10 +990,10 @@ public class missionScript : MonoBehaviour {
 			map.loading = true;
 			loading.SetActive(true);
 			Destroy (GameObject.Find ("music"), 0);
-			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instane.missionStruct[8].continueCost);
+			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instance.missionStruct[8].continueCost);
 			// In this route and the next, moneyMulti is written further down. The order of these
 			// writes has no effect, since all of them finish before the level load.
-			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instane.missionStruct[8].multiplier * 550 * 0.05f));
+			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instance.missionStruct[8].multiplier * 550 * 0.05f));
 			PlayerPrefs.SetFloat ("divide", 2f);
 			PlayerPrefs.SetFloat ("finalhight", 0.39f);
 			PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1009,7 +1009,7 @@ public class missionScript : MonoBehaviour {
 			PlayerPrefs.SetInt ("great",350);
 			PlayerPrefs.SetInt ("ok",250);
 			PlayerPrefs.SetFloat ("flightTime",14.2f);
-			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instane.missionStruct[8].multiplier);
+			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instance.missionStruct[8].multiplier);
 			PlayerPrefs.SetFloat ("foodStart",5000);
 			PlayerPrefs.SetFloat ("foodend",6000);
 			PlayerPrefs.SetInt ("sicknum",15);
@@ -1058,8 +1058,8 @@ public class missionScript : MonoBehaviour {
 			map.loading = true;
 			loading.SetActive(true);
 			Destroy (GameObject.Find ("music"), 0);
-			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instane.missionStruct[9].continueCost);
-			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instane.missionStruct[9].multiplier * 550 * 0.05f));
+			PlayerPrefs.SetInt ("continueprice",DataBaseXML.instance.missionStruct[9].continueCost);
+			PlayerPrefs.SetInt ("minmoney", (int)(DataBaseXML.instance.missionStruct[9].multiplier * 550 * 0.05f));
 			PlayerPrefs.SetFloat ("divide", 2f);
 			PlayerPrefs.SetFloat ("finalhight", 0.39f);
 			PlayerPrefs.SetFloat ("gearsmoke", 2.5f);
@@ -1075,7 +1075,7 @@ public class missionScript : MonoBehaviour {
 			PlayerPrefs.SetInt ("great",350);
 			PlayerPrefs.SetInt ("ok",250);
 			PlayerPrefs.SetFloat ("flightTime",22.9f);
-			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instane.missionStruct[9].multiplier);
+			PlayerPrefs.SetFloat ("moneyMulti",DataBaseXML.instance.missionStruct[9].multiplier);
 			PlayerPrefs.SetFloat ("foodStart",10000);
 			PlayerPrefs.SetFloat ("foodend",11000);
 			PlayerPrefs.SetInt ("sicknum",15);

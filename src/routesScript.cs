@@ -20,10 +20,10 @@ public class routesScript : MonoBehaviour {
 	public void InitRoute (){
 		mapLogic.instance.routecan.SetActive (true);
 		for (int i = 0; i < costTexts.Length; i++) {
-			if (PlayerPrefs.GetInt (DataBaseXML.instane.structToUse [i].name, 0) == 1) {
+			if (PlayerPrefs.GetInt (DataBaseXML.instance.structToUse [i].name, 0) == 1) {
 				costTexts [i].text = string.Empty;
 			} else {
-				costTexts [i].text = DataBaseXML.instane.structToUse [i].costShow;
+				costTexts [i].text = DataBaseXML.instance.structToUse [i].costShow;
 			}
 		}
 	}
@@ -38,7 +38,7 @@ public class routesScript : MonoBehaviour {
 		buttonChange = routeButtons [row];
 		buttonChange.GetComponent<Image> ().color = Color.yellow;
 
-		DataBaseXML.PopUpStruct route = DataBaseXML.instane.structToUse [row];
+		DataBaseXML.PopUpStruct route = DataBaseXML.instance.structToUse [row];
 		int tier = row < 3 ? 1 : row < 9 ? 2 : row < 19 ? 3 : 4;
 		if (PlayerPrefs.GetInt (route.name, 0) == 0 && tier <= PlayerPrefs.GetInt ("tier", 1) && PlayerPrefs.GetInt ("money", 0) >= route.routeCost) {
 			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money", 0) - route.routeCost);

@@ -47,28 +47,28 @@ public class skinsCanvas : MonoBehaviour
 		// Price slots: 0 is red, 1 is green, 2 is shown in fenvodorMoneyText and charged by
 		// black(), 3 is royal. Below one million a price shows with group separators, e.g. 250000
 		// gives "250,000$". From one million up it shows in millions with an "M$" suffix.
-		if (DataBaseXML.instane.skinsAmounts [0] < 1000000) {
-			redMoneyText.text = string.Format ("{0:#,###0}", DataBaseXML.instane.skinsAmounts [0])+"$";
+		if (DataBaseXML.instance.skinsAmounts [0] < 1000000) {
+			redMoneyText.text = string.Format ("{0:#,###0}", DataBaseXML.instance.skinsAmounts [0])+"$";
 		} else {
-			redMoneyText.text = ((DataBaseXML.instane.skinsAmounts [0] / 1000000f).ToString ("f1"))+"M$";
+			redMoneyText.text = ((DataBaseXML.instance.skinsAmounts [0] / 1000000f).ToString ("f1"))+"M$";
 		}
 
-		if (DataBaseXML.instane.skinsAmounts [1] < 1000000) {
-			greenMoneyText.text = string.Format ("{0:#,###0}", DataBaseXML.instane.skinsAmounts [1])+"$";
+		if (DataBaseXML.instance.skinsAmounts [1] < 1000000) {
+			greenMoneyText.text = string.Format ("{0:#,###0}", DataBaseXML.instance.skinsAmounts [1])+"$";
 		} else {
-			greenMoneyText.text = ((DataBaseXML.instane.skinsAmounts [1] / 1000000f).ToString ("f1"))+"M$";
+			greenMoneyText.text = ((DataBaseXML.instance.skinsAmounts [1] / 1000000f).ToString ("f1"))+"M$";
 		}
 
-		if (DataBaseXML.instane.skinsAmounts [2] < 1000000) {
-			fenvodorMoneyText.text = string.Format ("{0:#,###0}", DataBaseXML.instane.skinsAmounts [2])+"$";
+		if (DataBaseXML.instance.skinsAmounts [2] < 1000000) {
+			fenvodorMoneyText.text = string.Format ("{0:#,###0}", DataBaseXML.instance.skinsAmounts [2])+"$";
 		} else {
-			fenvodorMoneyText.text = ((DataBaseXML.instane.skinsAmounts [2] / 1000000f).ToString ("f1"))+"M$";
+			fenvodorMoneyText.text = ((DataBaseXML.instance.skinsAmounts [2] / 1000000f).ToString ("f1"))+"M$";
 		}
 
-		if (DataBaseXML.instane.skinsAmounts [3] < 1000000) {
-			royalMoneyText.text =  string.Format ("{0:#,###0}", DataBaseXML.instane.skinsAmounts [3])+"$";
+		if (DataBaseXML.instance.skinsAmounts [3] < 1000000) {
+			royalMoneyText.text =  string.Format ("{0:#,###0}", DataBaseXML.instance.skinsAmounts [3])+"$";
 		} else {
-			royalMoneyText.text = ((DataBaseXML.instane.skinsAmounts [3] / 1000000f).ToString ("f1"))+"M$";
+			royalMoneyText.text = ((DataBaseXML.instance.skinsAmounts [3] / 1000000f).ToString ("f1"))+"M$";
 		}
 
 		// A missing "color" key counts as blue. The current skin's button is disabled so it can't
@@ -160,11 +160,11 @@ public class skinsCanvas : MonoBehaviour
 	/// plays. A locked skin the player can't afford never reaches the second branch.
 	/// </summary>
 	public void red (){
-		if (PlayerPrefs.GetInt ("money", 0) >= DataBaseXML.instane.skinsAmounts[0] && PlayerPrefs.GetInt ("redunlock", 0) == 0) {
+		if (PlayerPrefs.GetInt ("money", 0) >= DataBaseXML.instance.skinsAmounts[0] && PlayerPrefs.GetInt ("redunlock", 0) == 0) {
 			AudioSource.PlayClipAtPoint (click, transform.position);
 			// The new balance is written before the analytics read it, so currentMoney reports the
 			// balance after the purchase. For example, 5000 minus a price of 3000 logs 3000.
-			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money", 0) - DataBaseXML.instane.skinsAmounts[0]);
+			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money", 0) - DataBaseXML.instance.skinsAmounts[0]);
 			PlayerPrefs.SetInt ("redunlock", 1);
 			redmoney.SetActive (false);
 
@@ -179,7 +179,7 @@ public class skinsCanvas : MonoBehaviour
 			parameters.Add ("sessionNum", PlayerPrefs.GetInt ("session", 0).ToString ());
 			parameters.Add ("skinType", "red");
 			// skinPrice is sent only on purchase. The skinChosen event below has no price.
-			parameters.Add ("skinPrice", DataBaseXML.instane.skinsAmounts[0].ToString());
+			parameters.Add ("skinPrice", DataBaseXML.instance.skinsAmounts[0].ToString());
 			AnalyticsManager.LogEvent ("skinPurchase", parameters);
 
 		} else if (PlayerPrefs.GetInt ("redunlock", 0) == 1) {
@@ -202,9 +202,9 @@ public class skinsCanvas : MonoBehaviour
 	}
 
 	public void green (){
-		if (PlayerPrefs.GetInt ("money", 0) >= DataBaseXML.instane.skinsAmounts[1] && PlayerPrefs.GetInt ("greenunlock", 0) == 0) {
+		if (PlayerPrefs.GetInt ("money", 0) >= DataBaseXML.instance.skinsAmounts[1] && PlayerPrefs.GetInt ("greenunlock", 0) == 0) {
 			AudioSource.PlayClipAtPoint (click, transform.position);
-			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money", 0) - DataBaseXML.instane.skinsAmounts[1]);
+			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money", 0) - DataBaseXML.instance.skinsAmounts[1]);
 			PlayerPrefs.SetInt ("greenunlock", 1);
 			greenmoney.SetActive (false);
 
@@ -216,7 +216,7 @@ public class skinsCanvas : MonoBehaviour
 			parameters.Add ("totalRealMoneySpent", PlayerPrefs.GetInt ("moneySpent", 0).ToString ());
 			parameters.Add ("sessionNum", PlayerPrefs.GetInt ("session", 0).ToString ());
 			parameters.Add ("skinType", "green");
-			parameters.Add ("skinPrice", DataBaseXML.instane.skinsAmounts[1].ToString());
+			parameters.Add ("skinPrice", DataBaseXML.instance.skinsAmounts[1].ToString());
 			AnalyticsManager.LogEvent ("skinPurchase", parameters);
 
 		} else if (PlayerPrefs.GetInt ("greenunlock", 0) == 1) {
@@ -240,9 +240,9 @@ public class skinsCanvas : MonoBehaviour
 
 	public void royal (){
 		// Royal uses price slot 3, not 2. Slot 2 belongs to black().
-		if (PlayerPrefs.GetInt ("money", 0) >= DataBaseXML.instane.skinsAmounts[3] && PlayerPrefs.GetInt ("royalunlock", 0) == 0) {
+		if (PlayerPrefs.GetInt ("money", 0) >= DataBaseXML.instance.skinsAmounts[3] && PlayerPrefs.GetInt ("royalunlock", 0) == 0) {
 			AudioSource.PlayClipAtPoint (click, transform.position);
-			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money", 0) - DataBaseXML.instane.skinsAmounts[3]);
+			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money", 0) - DataBaseXML.instance.skinsAmounts[3]);
 			PlayerPrefs.SetInt ("royalunlock", 1);
 			royalmoney.SetActive (false);
 
@@ -254,7 +254,7 @@ public class skinsCanvas : MonoBehaviour
 			parameters.Add ("totalRealMoneySpent", PlayerPrefs.GetInt ("moneySpent", 0).ToString ());
 			parameters.Add ("sessionNum", PlayerPrefs.GetInt ("session", 0).ToString ());
 			parameters.Add ("skinType", "royal");
-			parameters.Add ("skinPrice", DataBaseXML.instane.skinsAmounts[3].ToString());
+			parameters.Add ("skinPrice", DataBaseXML.instance.skinsAmounts[3].ToString());
 			AnalyticsManager.LogEvent ("skinPurchase", parameters);
 
 		} else if (PlayerPrefs.GetInt ("royalunlock", 0) == 1) {
@@ -278,9 +278,9 @@ public class skinsCanvas : MonoBehaviour
 
 	public void black (){
 		// Black is charged from slot 2, the same price shown in fenvodorMoneyText.
-		if (PlayerPrefs.GetInt ("money", 0) >= DataBaseXML.instane.skinsAmounts[2] && PlayerPrefs.GetInt ("blackunlock", 0) == 0) {
+		if (PlayerPrefs.GetInt ("money", 0) >= DataBaseXML.instance.skinsAmounts[2] && PlayerPrefs.GetInt ("blackunlock", 0) == 0) {
 			AudioSource.PlayClipAtPoint (click, transform.position);
-			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money", 0) - DataBaseXML.instane.skinsAmounts[2]);
+			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money", 0) - DataBaseXML.instance.skinsAmounts[2]);
 			PlayerPrefs.SetInt ("blackunlock", 1);
 			blackmoney.SetActive (false);
 
@@ -292,7 +292,7 @@ public class skinsCanvas : MonoBehaviour
 			parameters.Add ("totalRealMoneySpent", PlayerPrefs.GetInt ("moneySpent", 0).ToString ());
 			parameters.Add ("sessionNum", PlayerPrefs.GetInt ("session", 0).ToString ());
 			parameters.Add ("skinType", "FENVODORBlack");
-			parameters.Add ("skinPrice", DataBaseXML.instane.skinsAmounts[2].ToString());
+			parameters.Add ("skinPrice", DataBaseXML.instance.skinsAmounts[2].ToString());
 			AnalyticsManager.LogEvent ("skinPurchase", parameters);
 
 		} else if (PlayerPrefs.GetInt ("blackunlock", 0) == 1) {

@@ -28,7 +28,7 @@ public class splash : MonoBehaviour {
         tip();
         // The mission texts are written only once the default XML has been parsed. Setting ready
         // last holds Update back from loading any scene until both are done.
-        DataBaseXML.instane.parseDefaultXML(() => {
+        DataBaseXML.instance.parseDefaultXML(() => {
             SetObj();
         });
     }

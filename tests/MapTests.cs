@@ -66,7 +66,7 @@ public class MapTests
 		CultureInfo.CurrentCulture = comma;
 		Text tip = Play.Get<Text> ("tiptext");
 		Host.Frames (2);
-		Assert.Equal (1.5f, DataBaseXML.instane.structToUse [0].multiplier);
+		Assert.Equal (1.5f, DataBaseXML.instance.structToUse [0].multiplier);
 		Assert.True (Play.Logged ("no connection") || Play.Logged ("download failed"));
 		Assert.Equal ("成功起飞 在发动机故障中幸存", PlayerPrefs.GetString ("obj1") + " " + PlayerPrefs.GetString ("obj27"));
 		Assert.StartsWith ("提示", tip.text);
@@ -85,7 +85,7 @@ public class MapTests
 		silent.Start ();
 		try {
 			Stopwatch clock = Stopwatch.StartNew ();
-			Assert.Equal ("", DataBaseXML.instane.GetHtmlFromUri ("http://localhost:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/"));
+			Assert.Equal ("", DataBaseXML.instance.GetHtmlFromUri ("http://localhost:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/"));
 			Assert.InRange (clock.Elapsed.TotalSeconds, 0, 10);
 		} finally {
 			silent.Stop ();
