@@ -110,132 +110,98 @@ public class AirlineDataBase : MonoBehaviour
 			structToUse [i].name = node.InnerXml;
 			node = node.NextSibling;
 
-			int x = 0;
-			int.TryParse (node.InnerXml, out x);
-			structToUse [i].upgradeCosts [0] = x;
+			int.TryParse (node.InnerXml, out structToUse [i].upgradeCosts [0]);
 			node = node.NextSibling;
 
-			int y = 0;
-			int.TryParse (node.InnerXml, out y);
-			structToUse [i].upgradeCosts [1] = y;
+			int.TryParse (node.InnerXml, out structToUse [i].upgradeCosts [1]);
 			node = node.NextSibling;
 		
-			int z = 0;
-			int.TryParse (node.InnerXml, out z);
-			structToUse [i].upgradeCosts [2] = z;
+			int.TryParse (node.InnerXml, out structToUse [i].upgradeCosts [2]);
 			node = node.NextSibling;
 
-			int d = 0;
-			int.TryParse (node.InnerXml, out d);
-			structToUse [i].upgradeCosts [3] = d;
+			int.TryParse (node.InnerXml, out structToUse [i].upgradeCosts [3]);
 			node = node.NextSibling;
 
-			int f = 0;
-			int.TryParse (node.InnerXml, out f);
-			structToUse [i].upgradeCosts [4] = f;
+			int.TryParse (node.InnerXml, out structToUse [i].upgradeCosts [4]);
 			node = node.NextSibling;
 
-			int A = 0;
-			int.TryParse (node.InnerXml, out A);
-			structToUse [i].upgradeTimes [0] = A;
+			int.TryParse (node.InnerXml, out structToUse [i].upgradeTimes [0]);
 			node = node.NextSibling;
 
-			int B = 0;
-			int.TryParse (node.InnerXml, out B);
-			structToUse [i].upgradeTimes [1] = B;
+			int.TryParse (node.InnerXml, out structToUse [i].upgradeTimes [1]);
 			node = node.NextSibling;
 
-			int C = 0;
-			int.TryParse (node.InnerXml, out C);
-			structToUse [i].upgradeTimes [2] = C;
+			int.TryParse (node.InnerXml, out structToUse [i].upgradeTimes [2]);
 			node = node.NextSibling;
 
-			int D = 0;
-			int.TryParse (node.InnerXml, out D);
-			structToUse [i].upgradeTimes [3] = D;
+			int.TryParse (node.InnerXml, out structToUse [i].upgradeTimes [3]);
 			node = node.NextSibling;
 
-			int F = 0;
-			int.TryParse (node.InnerXml, out F);
-			structToUse [i].upgradeTimes [4] = F;
+			int.TryParse (node.InnerXml, out structToUse [i].upgradeTimes [4]);
 			node = node.NextSibling;
 
-			int G = 0;
-			int.TryParse (node.InnerXml, out G);
-			structToUse [i].speedUpCosts [0] = G;
+			int.TryParse (node.InnerXml, out structToUse [i].speedUpCosts [0]);
 			node = node.NextSibling;
 
-			int H = 0;
-			int.TryParse (node.InnerXml, out H);
-			structToUse [i].speedUpCosts [1] = H;
+			int.TryParse (node.InnerXml, out structToUse [i].speedUpCosts [1]);
 			node = node.NextSibling;
 
-			int J = 0;
-			int.TryParse (node.InnerXml, out J);
-			structToUse [i].speedUpCosts [2] = J;
+			int.TryParse (node.InnerXml, out structToUse [i].speedUpCosts [2]);
 			node = node.NextSibling;
 
-			int K = 0;
-			int.TryParse (node.InnerXml, out K);
-			structToUse [i].speedUpCosts [3] = K;
+			int.TryParse (node.InnerXml, out structToUse [i].speedUpCosts [3]);
 			node = node.NextSibling;
 
-			int L = 0;
-			int.TryParse (node.InnerXml, out L);
-			structToUse [i].speedUpCosts [4] = L;
+			int.TryParse (node.InnerXml, out structToUse [i].speedUpCosts [4]);
 		}
 
 		// The first five children are the minimum prices for indices 0–4 and the next five are the
 		// maximum prices. Both arrays need at least five entries.
-		XmlNodeList nod = xmldoc.SelectNodes (pilotsPath);
-		XmlNode pN = nod [0].FirstChild;
+		XmlNodeList pilotNodes = xmldoc.SelectNodes (pilotsPath);
+		XmlNode pilotNode = pilotNodes [0].FirstChild;
 
 		for (int i = 0; i < 5; i++) {
-			int x = 0;
-			int.TryParse (pN.InnerXml, out x);
-			pilotsStructToUse.minPrices [i] = x;
-			pN = pN.NextSibling;
+			int.TryParse (pilotNode.InnerXml, out pilotsStructToUse.minPrices [i]);
+			pilotNode = pilotNode.NextSibling;
 		}
 		for (int i = 0; i < 5; i++) {
-			int x = 0;
-			int.TryParse (pN.InnerXml, out x);
-			pilotsStructToUse.maxPrices [i] = x;
-			pN = pN.NextSibling;
+			int.TryParse (pilotNode.InnerXml, out pilotsStructToUse.maxPrices [i]);
+			pilotNode = pilotNode.NextSibling;
 		}
 
 		// There is one child per plane, read in the same order as the fields of PlanesDataStruct.
-		XmlNodeList nodes = xmldoc.SelectNodes (planesPath);
-		XmlNode pNodes = nodes [0].FirstChild;
-		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceDash);
-		pNodes = pNodes.NextSibling;
-		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceDC93);
-		pNodes = pNodes.NextSibling;
-		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceB707);
-		pNodes = pNodes.NextSibling;
-		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceB727);
-		pNodes = pNodes.NextSibling;
-		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceA320);
-		pNodes = pNodes.NextSibling;
-		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceB737);
-		pNodes = pNodes.NextSibling;
-		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceA330);
-		pNodes = pNodes.NextSibling;
-		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceB757);
-		pNodes = pNodes.NextSibling;
-		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceB787);
-		pNodes = pNodes.NextSibling;
-		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceB747);
-		pNodes = pNodes.NextSibling;
-		int.TryParse (pNodes.InnerXml, out planesStructToUse.priceA380);
+		XmlNodeList planeNodes = xmldoc.SelectNodes (planesPath);
+		XmlNode planeNode = planeNodes [0].FirstChild;
+		int.TryParse (planeNode.InnerXml, out planesStructToUse.priceDash);
+		planeNode = planeNode.NextSibling;
+		int.TryParse (planeNode.InnerXml, out planesStructToUse.priceDC93);
+		planeNode = planeNode.NextSibling;
+		int.TryParse (planeNode.InnerXml, out planesStructToUse.priceB707);
+		planeNode = planeNode.NextSibling;
+		int.TryParse (planeNode.InnerXml, out planesStructToUse.priceB727);
+		planeNode = planeNode.NextSibling;
+		int.TryParse (planeNode.InnerXml, out planesStructToUse.priceA320);
+		planeNode = planeNode.NextSibling;
+		int.TryParse (planeNode.InnerXml, out planesStructToUse.priceB737);
+		planeNode = planeNode.NextSibling;
+		int.TryParse (planeNode.InnerXml, out planesStructToUse.priceA330);
+		planeNode = planeNode.NextSibling;
+		int.TryParse (planeNode.InnerXml, out planesStructToUse.priceB757);
+		planeNode = planeNode.NextSibling;
+		int.TryParse (planeNode.InnerXml, out planesStructToUse.priceB787);
+		planeNode = planeNode.NextSibling;
+		int.TryParse (planeNode.InnerXml, out planesStructToUse.priceB747);
+		planeNode = planeNode.NextSibling;
+		int.TryParse (planeNode.InnerXml, out planesStructToUse.priceA380);
 
-		XmlNodeList nodeListFlightTime = xmldoc.SelectNodes (flightTimesPath);
-		XmlNode nodeLisTimestFlight = nodeListFlightTime [0].FirstChild;
+		XmlNodeList flightTimeNodes = xmldoc.SelectNodes (flightTimesPath);
+		XmlNode flightTimeNode = flightTimeNodes [0].FirstChild;
 		for (int i = 0; i < flightTimesStructToUse.Length; i++) {
-			int.TryParse (nodeLisTimestFlight.InnerXml, out flightTimesStructToUse [i].flightTime);
+			int.TryParse (flightTimeNode.InnerXml, out flightTimesStructToUse [i].flightTime);
 			// The loop advances only between entries, so it never steps past the last child read.
 			// The XML needs at least as many children as flightTimesStructToUse has entries.
 			if (i != flightTimesStructToUse.Length - 1)
-				nodeLisTimestFlight = nodeLisTimestFlight.NextSibling;
+				flightTimeNode = flightTimeNode.NextSibling;
 		}
 
 		if (callback != null)
