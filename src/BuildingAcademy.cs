@@ -8,24 +8,24 @@ using System;
 /// </summary>
 public class BuildingAcademy : BuildingBase
 {
-	private NameGenerator nameGnerator;
+	private NameGenerator nameGenerator;
 
 	private const string bName = "ACADEMY";
 	private const string PILOT_SLOTS = "pilotSlots";
 
 	private PilotBase[] pilots;
-	private Sprite[] pilotSptires;
+	private Sprite[] pilotSprites;
 
 	private int pilotSlots;
 	private int maxPilots = 5;
 
-	public BuildingAcademy (Sprite[] bSptires, Image bImg, Image[] animAssets, Sprite underC, Text txt) : base (bName, bSptires, bImg, animAssets, underC, txt)
+	public BuildingAcademy (Sprite[] bSprites, Image bImg, Image[] animAssets, Sprite underC, Text txt) : base (bName, bSprites, bImg, animAssets, underC, txt)
 	{
-		nameGnerator = new NameGenerator ();
+		nameGenerator = new NameGenerator ();
 	}
 
 	/// <summary>
-	/// Fills all maxPilots (5) slots with new pilots. pilotSptires must be assigned and non-empty
+	/// Fills all maxPilots (5) slots with new pilots. pilotSprites must be assigned and non-empty
 	/// before this runs.
 	/// </summary>
 	private void InitPilots ()
@@ -43,7 +43,7 @@ public class BuildingAcademy : BuildingBase
 
 	private PilotBase GeneratePilot ()
 	{
-		PilotBase pilot = new PilotBase (nameGnerator.GenerateName (), GeneratePilotSprite ());
+		PilotBase pilot = new PilotBase (nameGenerator.GenerateName (), GeneratePilotSprite ());
 		return pilot;
 	}
 
@@ -51,7 +51,7 @@ public class BuildingAcademy : BuildingBase
 	{
 		// Random.Range with int arguments excludes the maximum, so the index stays within
 		// 0..Length-1.
-		int randomIndex = UnityEngine.Random.Range (0, pilotSptires.Length);
-		return pilotSptires [randomIndex];
+		int randomIndex = UnityEngine.Random.Range (0, pilotSprites.Length);
+		return pilotSprites [randomIndex];
 	}
 }

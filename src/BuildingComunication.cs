@@ -25,7 +25,7 @@ public class BuildingComunication : BuildingBase
 
     private const string bName = "COMUNICATION";
 
-    public BuildingComunication(Sprite[] bSptires, Image bImg, Image[] animAssets, Sprite underC, Text txt) : base(bName, bSptires, bImg, animAssets, underC, txt)
+    public BuildingComunication(Sprite[] bSprites, Image bImg, Image[] animAssets, Sprite underC, Text txt) : base(bName, bSprites, bImg, animAssets, underC, txt)
     {
         InitDestination();
     }

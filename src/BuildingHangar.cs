@@ -9,7 +9,7 @@ public class BuildingHangar : BuildingBase
 
     private int planeSlots;
 
-    public BuildingHangar(Sprite[] bSptires, Image bImg, Image[] animAssets, Sprite underC, Text txt) : base(bName, bSptires, bImg, animAssets, underC, txt)
+    public BuildingHangar(Sprite[] bSprites, Image bImg, Image[] animAssets, Sprite underC, Text txt) : base(bName, bSprites, bImg, animAssets, underC, txt)
     {
     }
 

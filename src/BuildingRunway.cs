@@ -8,7 +8,7 @@ public class BuildingRunway : BuildingBase
 {
     private const string bName = "RUNWAY";
 
-    public BuildingRunway(Sprite[] bSptires, Image bImg, Image[] animAssets, Sprite underC, Text txt) : base(bName, bSptires, bImg, animAssets, underC, txt)
+    public BuildingRunway(Sprite[] bSprites, Image bImg, Image[] animAssets, Sprite underC, Text txt) : base(bName, bSprites, bImg, animAssets, underC, txt)
     {
     }
 

@@ -8,7 +8,7 @@ public class BuildingTerminal : BuildingBase
 {
     private const string bName = "TERMINAL";
 
-    public BuildingTerminal(Sprite[] bSptires, Image bImg, Image[] animAssets, Sprite underC, Text txt) : base(bName, bSptires, bImg, animAssets, underC, txt)
+    public BuildingTerminal(Sprite[] bSprites, Image bImg, Image[] animAssets, Sprite underC, Text txt) : base(bName, bSprites, bImg, animAssets, underC, txt)
     {
     }
 

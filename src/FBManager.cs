@@ -74,7 +74,7 @@ public class FBManager : MonoBehaviour {
         AnalyticsManager.LogEvent("fbLoginButton",data);
     }
 
-    void HandleIvites(IAppRequestResult result)
+    void HandleInvites(IAppRequestResult result)
     {
         if (result.Error == null && result.RawResult.Length>=5)
         {

@@ -27,8 +27,8 @@ public class FlightBase : MonoBehaviour
 	{
 		flightIndex = index;
 
-		long tempUpgradeDate = Convert.ToInt64 (PlayerPrefs.GetString ("flightIndex" + flightIndex + "flightETA", DateTime.Now.ToBinary ().ToString ()));
-		ETA = DateTime.FromBinary (tempUpgradeDate);
+		long tempETA = Convert.ToInt64 (PlayerPrefs.GetString ("flightIndex" + flightIndex + "flightETA", DateTime.Now.ToBinary ().ToString ()));
+		ETA = DateTime.FromBinary (tempETA);
 
 		destination = PlayerPrefs.GetString ("flightIndex" + flightIndex + "flightDestination", "");
 		time = PlayerPrefs.GetInt ("flightIndex" + flightIndex + "flightTotalTime", 0);
@@ -69,10 +69,10 @@ public class FlightBase : MonoBehaviour
 
 	private void SetFlightETA ()
 	{
-		DateTime upgradeDate = DateTime.Now;
-		upgradeDate = upgradeDate.AddMinutes (time);
-		PlayerPrefs.SetString ("flightIndex" + flightIndex + "flightETA", upgradeDate.ToBinary ().ToString ());
-		ETA = upgradeDate;
+		DateTime newETA = DateTime.Now;
+		newETA = newETA.AddMinutes (time);
+		PlayerPrefs.SetString ("flightIndex" + flightIndex + "flightETA", newETA.ToBinary ().ToString ());
+		ETA = newETA;
 	}
 
 	/// <summary>

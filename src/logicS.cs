@@ -41,7 +41,7 @@ public class logicS : MonoBehaviour
 	public float timerGears;
 	public float randomWeather;
 	float angle;
-	int passengars;
+	int passengers;
 
 	public int happyNum;
 	public int sickNum;
@@ -222,7 +222,7 @@ public class logicS : MonoBehaviour
 		
 		timerGears = 40f;
 
-		passengars = passnum;
+		passengers = passnum;
 		
 		planeScript = GameObject.Find("Cube").GetComponent<plane>();
 

@@ -53,7 +53,7 @@ public class mapLogic : MonoBehaviour
 	private static string MY_AD_UNIT_ID_BAN = "ca-app-pub-0000000000000000/0000000001";
 
 	//routes
-	private routesScript routeScipt;
+	private routesScript routeScript;
 	private storeScript StoreScript;
 	//countires
 	private usaTouch usa;
@@ -202,7 +202,7 @@ public class mapLogic : MonoBehaviour
 
 		// Both scripts must sit on the object named "Main Camera". If that object is missing, Find
 		// returns null and GetComponent throws.
-		routeScipt = GameObject.Find("Main Camera").GetComponent<routesScript>();
+		routeScript = GameObject.Find("Main Camera").GetComponent<routesScript>();
 		StoreScript = GameObject.Find("Main Camera").GetComponent<storeScript>();
 		lineRenderer = GetComponent<LineRenderer>();
 
@@ -348,7 +348,7 @@ public class mapLogic : MonoBehaviour
 			// The main canvas stays hidden while the route panel is open; okbutton shows it again.
 			can.SetActive (false);
 			routebutton ();
-			routeScipt.InitRoute();
+			routeScript.InitRoute();
 
             Dictionary<string, string> eventParameters = new Dictionary<string, string>();
             eventParameters.Add("currentFlightHours", PlayerPrefs.GetFloat("time", 0).ToString());
@@ -379,10 +379,10 @@ public class mapLogic : MonoBehaviour
 		loading = false;
 		// buttonChange is the route button last highlighted in routesScript. It is turned back to
 		// white and dropped, so the next visit starts with no highlight.
-		if(routeScipt.buttonChange != null)
+		if(routeScript.buttonChange != null)
 		{
-			routeScipt.buttonChange.GetComponent<Image>().color = Color.white;
-			routeScipt.buttonChange = null;
+			routeScript.buttonChange.GetComponent<Image>().color = Color.white;
+			routeScript.buttonChange = null;
 		}
 
 	}

@@ -6,7 +6,7 @@ public class speed : MonoBehaviour {
 	public GameObject needle;
 	public float angle;
 	plane planeScript;
-	float precent;
+	float percent;
 	GameObject speedNeedle;
 	float speedmax;
 
@@ -33,10 +33,10 @@ public class speed : MonoBehaviour {
 			}
 
 			if (planeScript.speed + planeScript.speedAdd  != 0) {
-				// With speedmax 400 and a total speed of 100, precent is 0.5 and the angle is 170
+				// With speedmax 400 and a total speed of 100, percent is 0.5 and the angle is 170
 				// - 85 = 85.
-				precent = (planeScript.speed + planeScript.speedAdd) / (speedmax / 2);
-				angle = 170 * precent;
+				percent = (planeScript.speed + planeScript.speedAdd) / (speedmax / 2);
+				angle = 170 * percent;
 				angle = 170 - angle;
 
 
@@ -49,10 +49,10 @@ public class speed : MonoBehaviour {
 
 		}else if(planeScript.speed+planeScript.speedAdd != speedmax)
 		{
-			// With speedmax 400 and a total of 300, precent is (300 - 200) / 200 = 0.5, giving
+			// With speedmax 400 and a total of 300, percent is (300 - 200) / 200 = 0.5, giving
 			// -85.
-			precent = ((planeScript.speed+planeScript.speedAdd) - (speedmax/2))/(speedmax/2);
-			angle = 170*precent;
+			percent = ((planeScript.speed+planeScript.speedAdd) - (speedmax/2))/(speedmax/2);
+			angle = 170*percent;
 			angle = angle * -1;
 
 		}else{

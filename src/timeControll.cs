@@ -11,7 +11,7 @@ public class timeControll : MonoBehaviour {
 	logicS logicScript;
 	plane planeScript;
 	bool food;
-	bool decent;
+	bool descent;
 	bool isfast;
 	AudioSource source;
 	float ready2land;
@@ -82,7 +82,7 @@ public class timeControll : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// food and decent are set only when they actually cancelled fast forward. If the plane
+		// food and descent are set only when they actually cancelled fast forward. If the plane
 		// passes a point at normal speed, the check keeps running, and a later fast forward past
 		// that point is undone on the next frame.
 		if(!food){
@@ -95,12 +95,12 @@ public class timeControll : MonoBehaviour {
 			} 
 		}
 
-		if(!decent){
+		if(!descent){
 			if (transform.position.x >= ready2land) {
 
 				if(isfast){
 					NormalSpeed ();
-					decent = true;
+					descent = true;
 				}
 			}
 		}
