@@ -770,36 +770,32 @@ public class logicS : MonoBehaviour
 	/// </summary>
 	IEnumerator finishSeq(float flightTimeTxt, int passMoneyTxt, int objctiveTxt, int TotalTxt){
 		
-		for(float t = 0f; t < 1f; t += Time.deltaTime * 1f){
-			float x = t / 1f;
-			clocktxt.text = ((int)Mathf.Lerp(0, flightTimeTxt, x)).ToString("f1");
+		for(float t = 0f; t < 1f; t += Time.deltaTime){
+			clocktxt.text = ((int)Mathf.Lerp(0, flightTimeTxt, t)).ToString("f1");
 			yield return null;
 			if(skipEndSeq){
 				yield break;
 			}
 		}
 		
-		for(float t = 0f; t < 1f; t += Time.deltaTime * 1f){
-			float x = t / 1f;
-			passmoneytxt.text = ((int)Mathf.Lerp(0, passMoneyTxt, x)).ToString ();
+		for(float t = 0f; t < 1f; t += Time.deltaTime){
+			passmoneytxt.text = ((int)Mathf.Lerp(0, passMoneyTxt, t)).ToString ();
 			yield return null;
 			if(skipEndSeq){
 				yield break;
 			}
 		}
 		
-		for(float t = 0f; t < 1f; t += Time.deltaTime * 1f){
-			float x = t / 1f;
-			objmoneytxt.text = ((int)Mathf.Lerp(0, objctiveTxt, x)).ToString ();
+		for(float t = 0f; t < 1f; t += Time.deltaTime){
+			objmoneytxt.text = ((int)Mathf.Lerp(0, objctiveTxt, t)).ToString ();
 			yield return null;
 			if(skipEndSeq){
 				yield break;
 			}
 		}
 		
-		for(float t = 0f; t < 1f; t += Time.deltaTime * 1f){
-			float x = t / 1f;
-			totalmoneytxt.text = ((int)Mathf.Lerp(0, TotalTxt, x)).ToString ();
+		for(float t = 0f; t < 1f; t += Time.deltaTime){
+			totalmoneytxt.text = ((int)Mathf.Lerp(0, TotalTxt, t)).ToString ();
 			yield return null;
 			if(skipEndSeq){
 				yield break;
@@ -978,7 +974,7 @@ public class logicS : MonoBehaviour
 					FinishFunc ();
 				}
 			} else {
-				FinishTimer -= Time.deltaTime * 1f;
+				FinishTimer -= Time.deltaTime;
 			}
 		}
 		else
@@ -1042,7 +1038,7 @@ public class logicS : MonoBehaviour
 					fire1.SetActive(true);
 					fire2.SetActive(true);
 				}else {
-					timerOverspeed -= Time.deltaTime * 1f;
+					timerOverspeed -= Time.deltaTime;
 				}
 			}
 			
@@ -1081,7 +1077,7 @@ public class logicS : MonoBehaviour
 					}
 					else if(plane.transform.rotation.z > 0.1f || plane.transform.rotation.z < -0.1f || plane.transform.position.y < 40f)
 					{
-						timerFood -= Time.deltaTime * 1f;
+						timerFood -= Time.deltaTime;
 					}
 			}else{
 				foodActive = false;
@@ -1119,7 +1115,7 @@ public class logicS : MonoBehaviour
 						SickExplenationManager.instance.LowBoxOpen = true;
 						}
 					}else{
-						timerTurb -= Time.deltaTime * 1f;
+						timerTurb -= Time.deltaTime;
 					}
 				}else{
 				if(SickExplenationManager.instance.LowBoxOpen){
@@ -1167,7 +1163,7 @@ public class logicS : MonoBehaviour
 					}
 				}
 			}else if((plane.transform.eulerAngles.z > 15f && plane.transform.eulerAngles.z < 90f) || plane.transform.rotation.z < -0.1f || planeScript.yspeed < -8f){
-				timerDive -= Time.deltaTime * 1f;
+				timerDive -= Time.deltaTime;
 			}else{
 				if(SickExplenationManager.instance.DiveBoxOpen){
 				SickExplenationManager.instance.StopBox();
@@ -1202,7 +1198,7 @@ public class logicS : MonoBehaviour
 				}
 				}
 			}else if(planeScript.takeoff && planeScript.gearsDown){
-				timerGears -= Time.deltaTime * 1f;
+				timerGears -= Time.deltaTime;
 			}else{
 				if(SickExplenationManager.instance.GearsBoxOpen){
 				SickExplenationManager.instance.StopBox();

@@ -216,7 +216,7 @@ public class splash : MonoBehaviour {
 	        else
 	        {
 	            // This runs only while timer is above zero.
-	            timer -= 1f*Time.deltaTime;
+	            timer -= Time.deltaTime;
 	        }
 	    }
 

@@ -148,7 +148,7 @@ public class turbS : MonoBehaviour {
 		
 			} else {
 
-				timerTurb1 -= Time.deltaTime * 1;
+				timerTurb1 -= Time.deltaTime;
 				planeScript.gravity += 0.5f;
 				 
 			}
@@ -188,7 +188,7 @@ public class turbS : MonoBehaviour {
 
 				} else {
 
-					timerTurb1 -= Time.deltaTime * 1;
+					timerTurb1 -= Time.deltaTime;
 					planeScript.gravity += 0.5f;
 
 				}
@@ -229,7 +229,7 @@ public class turbS : MonoBehaviour {
 
 				} else {
 
-					timerTurb1 -= Time.deltaTime * 1;
+					timerTurb1 -= Time.deltaTime;
 					planeScript.gravity += 0.5f;
 
 				}
@@ -269,7 +269,7 @@ public class turbS : MonoBehaviour {
 
 				} else {
 
-					timerTurb1 -= Time.deltaTime * 1;
+					timerTurb1 -= Time.deltaTime;
 					planeScript.gravity += 0.5f;
 
 				}
