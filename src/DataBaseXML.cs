@@ -87,8 +87,8 @@ public class DataBaseXML : MonoBehaviour
     {
         // A synchronous probe that blocks this frame until it answers, fails or times out. An empty
         // result means no usable connection.
-        string x = GetHtmlFromUri("https://www.baidu.com/");
-        if(x==string.Empty)
+        string html = GetHtmlFromUri("https://www.baidu.com/");
+        if(html==string.Empty)
         {
             Debug.Log("no connection");
             if (callback != null)
@@ -138,52 +138,50 @@ public class DataBaseXML : MonoBehaviour
     /// </summary>
     public void parseDefaultXML(System.Action callback=null){
         string data = defaultXml.text;
-        XmlDocument doc1 = new XmlDocument();
+        XmlDocument doc = new XmlDocument();
         // Load resolves no external resources.
-        doc1.XmlResolver = null;
+        doc.XmlResolver = null;
         using(StringReader sr= new StringReader(data))
         {
-            doc1.Load(sr);
+            doc.Load(sr);
 
         XmlNodeList nodeList;
         for( int i=0;i< structToUse.Length;i++)
         {
              // Only the first match is read. The path must match at least one element, and that
              // element needs all six children, or indexing throws.
-             nodeList = doc1.SelectNodes(structToUse[i].xmlPathPattern);
+             nodeList = doc.SelectNodes(structToUse[i].xmlPathPattern);
              XmlNode node = nodeList[0].FirstChild;
              structToUse[i].name=node.InnerXml;
 
              node = node.NextSibling;
-             int num = 0;
+             int routeCost = 0;
              // On failure TryParse leaves 0. The >0 check then keeps the value already in the
              // field, so a blank or non-positive entry does not overwrite it.
-             Int32.TryParse(node.InnerXml,out num);
-             if(num>0)
-                structToUse[i].routeCost=num;
+             Int32.TryParse(node.InnerXml,out routeCost);
+             if(routeCost>0)
+                structToUse[i].routeCost=routeCost;
 
              node = node.NextSibling;
              structToUse[i].costShow=node.InnerXml;
 
              node = node.NextSibling;
-             float number = 0f;
+             float multiplier = 0f;
              // The file writes decimals with a dot, whatever the device's culture.
-             float.TryParse(node.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out number);
-             if(number>0f)
-                structToUse[i].multiplier=number;
+             float.TryParse(node.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out multiplier);
+             if(multiplier>0f)
+                structToUse[i].multiplier=multiplier;
 
              
              node = node.NextSibling;
-             int num2 =0;
-             Int32.TryParse(node.InnerXml,out num2);
-             if(num2 >0)
-                structToUse[i].continueCost=num2;
+             int continueCost =0;
+             Int32.TryParse(node.InnerXml,out continueCost);
+             if(continueCost >0)
+                structToUse[i].continueCost=continueCost;
 
              node = node.NextSibling;
-             int num3 =0;
-             Int32.TryParse(node.InnerXml,out num3);
              // No >0 check here, so an unparsable or missing value sets flyCost to 0.
-             structToUse[i].flyCost=num3;
+             Int32.TryParse(node.InnerXml,out structToUse[i].flyCost);
 
              
 
@@ -194,60 +192,60 @@ public class DataBaseXML : MonoBehaviour
 
          for( int i=0;i< missionStruct.Length;i++)
         {
-             XmlNodeList nodeList1 = doc1.SelectNodes(missionStruct[i].xmlPathPattern);
-             XmlNode node = nodeList1[0].FirstChild;
+             XmlNodeList missionNodeList = doc.SelectNodes(missionStruct[i].xmlPathPattern);
+             XmlNode node = missionNodeList[0].FirstChild;
              missionStruct[i].name=node.InnerXml;
 
              node = node.NextSibling;
-             float number = 0f;
-             float.TryParse(node.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out number);
-             if(number>0f)
-                missionStruct[i].multiplier=number;
+             float multiplier = 0f;
+             float.TryParse(node.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out multiplier);
+             if(multiplier>0f)
+                missionStruct[i].multiplier=multiplier;
 
              
              node = node.NextSibling;
-             int num2 =0;
-             Int32.TryParse(node.InnerXml,out num2);
-             if(num2 >0)
-                missionStruct[i].continueCost=num2;
+             int continueCost =0;
+             Int32.TryParse(node.InnerXml,out continueCost);
+             if(continueCost >0)
+                missionStruct[i].continueCost=continueCost;
 
              }
 
              // mission times
-             nodeList = doc1.SelectNodes(missionsPath);
-             XmlNode node1 = nodeList[0].FirstChild;
+             nodeList = doc.SelectNodes(missionsPath);
+             XmlNode missionTimeNode = nodeList[0].FirstChild;
              // The array is rebuilt, so the >0 check falls back to 0, not to an earlier value. The
-             // element needs at least 10 children, or node1 becomes null and InnerXml throws.
+             // element needs at least 10 children, or missionTimeNode becomes null and InnerXml throws.
              missionsTime=new int [10];
             
              for(int i=0;i<missionsTime.Length;i++)
              {
                     int x = 0;
-                    Int32.TryParse(node1.InnerXml,out x);
+                    Int32.TryParse(missionTimeNode.InnerXml,out x);
                     if(x>0)
                        missionsTime[i]= x;
-                    node1 = node1.NextSibling;
+                    missionTimeNode = missionTimeNode.NextSibling;
              }
 
              //tiers
-              nodeList = doc1.SelectNodes(tierPath);
-             XmlNode node6 = nodeList[0].FirstChild;
+              nodeList = doc.SelectNodes(tierPath);
+             XmlNode tierNode = nodeList[0].FirstChild;
             // Four entries, stored without a >0 check, so zero and negative values pass through.
             tierTime=new float [4];
              for(int i=0;i<tierTime.Length;i++)
              {
                     float x = 0;
                     
-                    float.TryParse(node6.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out x);
+                    float.TryParse(tierNode.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out x);
                        tierTime[i]= x;
                    
                    
-                    node6 = node6.NextSibling;
+                    tierNode = tierNode.NextSibling;
              }
 
              //bonus
-             nodeList = doc1.SelectNodes(bonusPath);
-             XmlNode node2 = nodeList[0].FirstChild;
+             nodeList = doc.SelectNodes(bonusPath);
+             XmlNode bonusNode = nodeList[0].FirstChild;
             
              // Four children are required. The same positional rule applies to video and skins.
              bonusAmounts=new int [4];
@@ -256,45 +254,45 @@ public class DataBaseXML : MonoBehaviour
              {
                     int x = 0;
                     
-                    Int32.TryParse(node2.InnerXml,out x);
+                    Int32.TryParse(bonusNode.InnerXml,out x);
                     Debug.Log("bonus : "+x);
                     if(x>0)
                        bonusAmounts[i]= x;
                    
                    
-                    node2 = node2.NextSibling;
+                    bonusNode = bonusNode.NextSibling;
              }
 
             //video
-            nodeList = doc1.SelectNodes(videoPath);
-             XmlNode node3 = nodeList[0].FirstChild;
+            nodeList = doc.SelectNodes(videoPath);
+             XmlNode videoNode = nodeList[0].FirstChild;
             
              videoAmounts=new int [4];
             
              for(int i=0;i<videoAmounts.Length;i++)
              {
                     int x = 0;
-                    Int32.TryParse(node3.InnerXml,out x);
+                    Int32.TryParse(videoNode.InnerXml,out x);
                     if(x>0)
                        videoAmounts[i]= x;
-                    node3 = node3.NextSibling;
+                    videoNode = videoNode.NextSibling;
              }
 
              //skins
-            nodeList = doc1.SelectNodes(skinsPath);
+            nodeList = doc.SelectNodes(skinsPath);
 
-             XmlNode node4 = nodeList[0].FirstChild;
+             XmlNode skinNode = nodeList[0].FirstChild;
             
              skinsAmounts=new int [4];
             
              for(int i=0;i<skinsAmounts.Length;i++)
              {
                     int x = 0;
-                    Int32.TryParse(node4.InnerXml,out x);
+                    Int32.TryParse(skinNode.InnerXml,out x);
                     if(x>0)
                        skinsAmounts[i]= x;
                    
-                    node4 = node4.NextSibling;
+                    skinNode = skinNode.NextSibling;
              }
 
              // Runs after every field is filled, so downloaded values replace these.
@@ -322,45 +320,43 @@ public class DataBaseXML : MonoBehaviour
 	 private void parseXml(string xml, System.Action callback=null)
     {
         
-        XmlDocument doc1 = new XmlDocument();
-        doc1.XmlResolver = null;
+        XmlDocument doc = new XmlDocument();
+        doc.XmlResolver = null;
         using(StringReader sr= new StringReader(xml))
         {
-            doc1.Load(sr);
+            doc.Load(sr);
 
         XmlNodeList nodeList;
         for( int i=0;i< structToUse.Length;i++)
         {
-             nodeList = doc1.SelectNodes(structToUse[i].xmlPathPattern);
+             nodeList = doc.SelectNodes(structToUse[i].xmlPathPattern);
              XmlNode node = nodeList[0].FirstChild;
              structToUse[i].name=node.InnerXml;
 
              node = node.NextSibling;
-             int num = 0;
-             Int32.TryParse(node.InnerXml,out num);
-             if(num>0)
-                structToUse[i].routeCost=num;
+             int routeCost = 0;
+             Int32.TryParse(node.InnerXml,out routeCost);
+             if(routeCost>0)
+                structToUse[i].routeCost=routeCost;
 
              node = node.NextSibling;
              structToUse[i].costShow=node.InnerXml;
 
              node = node.NextSibling;
-             float number = 0f;
-             float.TryParse(node.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out number);
-             if(number>0f)
-                structToUse[i].multiplier=number;
+             float multiplier = 0f;
+             float.TryParse(node.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out multiplier);
+             if(multiplier>0f)
+                structToUse[i].multiplier=multiplier;
 
              
              node = node.NextSibling;
-             int num2 =0;
-             Int32.TryParse(node.InnerXml,out num2);
-             if(num2 >0)
-                structToUse[i].continueCost=num2;
+             int continueCost =0;
+             Int32.TryParse(node.InnerXml,out continueCost);
+             if(continueCost >0)
+                structToUse[i].continueCost=continueCost;
 
              node = node.NextSibling;
-             int num3 =0;
-             Int32.TryParse(node.InnerXml,out num3);
-             structToUse[i].flyCost=num3;
+             Int32.TryParse(node.InnerXml,out structToUse[i].flyCost);
 
              
 
@@ -371,57 +367,57 @@ public class DataBaseXML : MonoBehaviour
 
          for( int i=0;i< missionStruct.Length;i++)
         {
-             XmlNodeList nodeList1 = doc1.SelectNodes(missionStruct[i].xmlPathPattern);
-             XmlNode node = nodeList1[0].FirstChild;
+             XmlNodeList missionNodeList = doc.SelectNodes(missionStruct[i].xmlPathPattern);
+             XmlNode node = missionNodeList[0].FirstChild;
              missionStruct[i].name=node.InnerXml;
 
              node = node.NextSibling;
-             float number = 0f;
-             float.TryParse(node.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out number);
-             if(number>0f)
-                missionStruct[i].multiplier=number;
+             float multiplier = 0f;
+             float.TryParse(node.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out multiplier);
+             if(multiplier>0f)
+                missionStruct[i].multiplier=multiplier;
 
              
              node = node.NextSibling;
-             int num2 =0;
-             Int32.TryParse(node.InnerXml,out num2);
-             if(num2 >0)
-                missionStruct[i].continueCost=num2;
+             int continueCost =0;
+             Int32.TryParse(node.InnerXml,out continueCost);
+             if(continueCost >0)
+                missionStruct[i].continueCost=continueCost;
 
              }
 
              // mission times
-             nodeList = doc1.SelectNodes(missionsPath);
-             XmlNode node1 = nodeList[0].FirstChild;
+             nodeList = doc.SelectNodes(missionsPath);
+             XmlNode missionTimeNode = nodeList[0].FirstChild;
              missionsTime=new int [10];
             
              for(int i=0;i<missionsTime.Length;i++)
              {
                     int x = 0;
-                    Int32.TryParse(node1.InnerXml,out x);
+                    Int32.TryParse(missionTimeNode.InnerXml,out x);
                     if(x>0)
                        missionsTime[i]= x;
-                    node1 = node1.NextSibling;
+                    missionTimeNode = missionTimeNode.NextSibling;
              }
 
              //tiers
-              nodeList = doc1.SelectNodes(tierPath);
-             XmlNode node6 = nodeList[0].FirstChild;
+              nodeList = doc.SelectNodes(tierPath);
+             XmlNode tierNode = nodeList[0].FirstChild;
             tierTime=new float [4];
              for(int i=0;i<tierTime.Length;i++)
              {
                     float x = 0;
                     
-                    float.TryParse(node6.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out x);
+                    float.TryParse(tierNode.InnerXml,NumberStyles.Float,CultureInfo.InvariantCulture,out x);
                        tierTime[i]= x;
                    
                    
-                    node6 = node6.NextSibling;
+                    tierNode = tierNode.NextSibling;
              }
 
              //bonus
-             nodeList = doc1.SelectNodes(bonusPath);
-             XmlNode node2 = nodeList[0].FirstChild;
+             nodeList = doc.SelectNodes(bonusPath);
+             XmlNode bonusNode = nodeList[0].FirstChild;
             
              bonusAmounts=new int [4];
             
@@ -429,45 +425,45 @@ public class DataBaseXML : MonoBehaviour
              {
                     int x = 0;
                     
-                    Int32.TryParse(node2.InnerXml,out x);
+                    Int32.TryParse(bonusNode.InnerXml,out x);
                     Debug.Log("bonus : "+x);
                     if(x>0)
                        bonusAmounts[i]= x;
                    
                    
-                    node2 = node2.NextSibling;
+                    bonusNode = bonusNode.NextSibling;
              }
 
             //video
-            nodeList = doc1.SelectNodes(videoPath);
-             XmlNode node3 = nodeList[0].FirstChild;
+            nodeList = doc.SelectNodes(videoPath);
+             XmlNode videoNode = nodeList[0].FirstChild;
             
              videoAmounts=new int [4];
             
              for(int i=0;i<videoAmounts.Length;i++)
              {
                     int x = 0;
-                    Int32.TryParse(node3.InnerXml,out x);
+                    Int32.TryParse(videoNode.InnerXml,out x);
                     if(x>0)
                        videoAmounts[i]= x;
-                    node3 = node3.NextSibling;
+                    videoNode = videoNode.NextSibling;
              }
 
              //skins
-            nodeList = doc1.SelectNodes(skinsPath);
+            nodeList = doc.SelectNodes(skinsPath);
 
-             XmlNode node4 = nodeList[0].FirstChild;
+             XmlNode skinNode = nodeList[0].FirstChild;
             
              skinsAmounts=new int [4];
             
              for(int i=0;i<skinsAmounts.Length;i++)
              {
                     int x = 0;
-                    Int32.TryParse(node4.InnerXml,out x);
+                    Int32.TryParse(skinNode.InnerXml,out x);
                     if(x>0)
                        skinsAmounts[i]= x;
                    
-                    node4 = node4.NextSibling;
+                    skinNode = skinNode.NextSibling;
              }
 
              // Fires only after every section has parsed. An exception above skips it.
