@@ -43,8 +43,7 @@ public class BuildingAcademy : BuildingBase
 
 	private PilotBase GeneratePilot ()
 	{
-		PilotBase pilot = new PilotBase (nameGenerator.GenerateName (), GeneratePilotSprite ());
-		return pilot;
+		return new PilotBase (nameGenerator.GenerateName (), GeneratePilotSprite ());
 	}
 
 	private Sprite GeneratePilotSprite ()
