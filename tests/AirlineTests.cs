@@ -1,4 +1,4 @@
-// Jobs 16-18: the airline scene (database, buildings, upgrades), airline flights and the animation events.
+// The airline scene (database, buildings, upgrades), airline flights and the animation events.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -49,7 +49,7 @@ public class AirlineTests
 		typeof(BuildingBase).GetField ("upgradeDate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue (building, DateTime.Now.AddSeconds (-1));
 	}
 
-	/// <summary>Job 16: the scene parses the database and builds the five buildings with its prices and times; an
+	/// <summary>The scene parses the database and builds the five buildings with its prices and times; an
 	/// upgrade with enough money runs its timer, whose end raises the level and adds the hangar's plane slots.</summary>
 	[Fact]
 	public void AirlineSceneBuildsBuildingsAndAnUpgradeRaisesTheLevel ()
@@ -165,7 +165,7 @@ public class AirlineTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 17: a new flight is saved and takes its plane out of service; one restored from PlayerPrefs keeps
+	/// <summary>A new flight is saved and takes its plane out of service; one restored from PlayerPrefs keeps
 	/// its values; FinishFlight frees the plane.</summary>
 	[Fact]
 	public void FlightIsSavedRestoredAndFinished ()
@@ -196,7 +196,7 @@ public class AirlineTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 18: the animation events turb.pos1..pos5 show one turbulence picture at a time in a loop;
+	/// <summary>The animation events turb.pos1..pos5 show one turbulence picture at a time in a loop;
 	/// stopAnyAnim.pos1 stops its object's Animator.</summary>
 	[Fact]
 	public void AnimationEventsCycleTurbulenceAndStopTheAnimator ()

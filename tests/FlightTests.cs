@@ -1,4 +1,4 @@
-// The flight levels (jobs 10-15): the china-japan route flown from the map, its in-flight events, crash and continue,
+// The flight levels: the china-japan route flown from the map, its in-flight events, crash and continue,
 // the controls, the objectives and the takeoff tutorial's end; then the rules those rest on.
 using System;
 using System.Linq;
@@ -90,7 +90,7 @@ public class FlightTests
 
 	static float Nose (string name) { return Mathf.DeltaAngle (0f, Play.Object (name).transform.eulerAngles.z); }
 
-	/// <summary>Job 10: picked on the map, china-japan is flown and landed; the hours are added, five stars, the
+	/// <summary>Picked on the map, china-japan is flown and landed; the hours are added, five stars, the
 	/// objective and the pay; okbutton posts to the leaderboard, asks for an interstitial, logs step 33, loads the map.</summary>
 	[Fact]
 	public void FlightFromTheMapIsLandedScoredAndOkReturnsToTheMap ()
@@ -127,7 +127,7 @@ public class FlightTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 11: what the player meets on the way: rain below 40 (tier 2), a radio call answered, the meal
+	/// <summary>What the player meets on the way: rain below 40 (tier 2), a radio call answered, the meal
 	/// service and the approach ATC message.</summary>
 	[Fact]
 	public void InFlightEventsShowAsTheFlightGoes ()
@@ -157,7 +157,7 @@ public class FlightTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 12: diving into the ground crashes; the continue panel offers the price; watchVideo asks the
+	/// <summary>Diving into the ground crashes; the continue panel offers the price; watchVideo asks the
 	/// ad stand-in; payUp takes the price and the flight goes on at height 60.</summary>
 	[Fact]
 	public void CrashShowsTheContinuePanelAndPayUpFliesOn ()
@@ -181,7 +181,7 @@ public class FlightTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 13: with the slider steady, the touch throttle's speed stays until the slider moves again;
+	/// <summary>With the slider steady, the touch throttle's speed stays until the slider moves again;
 	/// FastForward doubles time and NormalSpeed ends it; pause stops the flight and resume goes on; the needle
 	/// follows the speed.</summary>
 	[Fact]
@@ -218,7 +218,7 @@ public class FlightTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 14: a met objective (obj 20, height 500) pays objcash and moves to the next one with 50 more.</summary>
+	/// <summary>A met objective (obj 20, height 500) pays objcash and moves to the next one with 50 more.</summary>
 	[Fact]
 	public void MetObjectivePaysAndMovesOn ()
 	{
@@ -235,7 +235,7 @@ public class FlightTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 15: the first start plays the takeoff tutorial; landing scores it without stars, and
+	/// <summary>The first start plays the takeoff tutorial; landing scores it without stars, and
 	/// ActivateAfterLanding marks it done and leaves for the map, so the next start opens the main menu.</summary>
 	[Fact]
 	public void TutorialEndLeadsTheNextStartToTheMainMenu ()

@@ -1,4 +1,4 @@
-// The menus and the world map (jobs 1-9): start-up, main menu, map picks and flying, the route panel, tiers and the
+// The menus and the world map: start-up, main menu, map picks and flying, the route panel, tiers and the
 // periodic bonus, the skin shop, special missions, the first-mission guide, the map panels and the back key; then the
 // rules those rest on.
 using System;
@@ -51,7 +51,7 @@ public class MapTests
 
 	static double MinutesTo (string key) { return (DateTime.FromBinary (long.Parse (PlayerPrefs.GetString (key))) - DateTime.Now).TotalMinutes; }
 
-	/// <summary>Job 1: the splash parses the database (its decimals on a device that writes a comma), finds no
+	/// <summary>The splash parses the database (its decimals on a device that writes a comma), finds no
 	/// connection, writes the objective texts and a tip, then loads the takeoff tutorial (with its settings) on a first
 	/// run, else the main menu.</summary>
 	[Theory]
@@ -92,7 +92,7 @@ public class MapTests
 		}
 	}
 
-	/// <summary>Job 2: the login button shows; a login is refused without an account; with a test account the name and
+	/// <summary>The login button shows; a login is refused without an account; with a test account the name and
 	/// picture show and the button hides; Play loads the map.</summary>
 	[Fact]
 	public void MainMenuLogsInWithATestAccountAndPlaysTheMap ()
@@ -118,7 +118,7 @@ public class MapTests
 		}
 	}
 
-	/// <summary>Job 3: two pins name the cities and show the fare; ClearButton clears all; FlyButton on an unlocked
+	/// <summary>Two pins name the cities and show the fare; ClearButton clears all; FlyButton on an unlocked
 	/// route, with money just covering the fare, takes it, writes the route's settings and loads its level (israel-japan's
 	/// second radio window opens before it closes).</summary>
 	[Fact]
@@ -147,7 +147,7 @@ public class MapTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 4: the route panel shows the prices; a route button unlocks an allowed route and takes its cost;
+	/// <summary>The route panel shows the prices; a route button unlocks an allowed route and takes its cost;
 	/// okbutton closes the panel and drops the highlight.</summary>
 	[Fact]
 	public void RoutePanelUnlocksARouteAndCloses ()
@@ -167,7 +167,7 @@ public class MapTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 5: flight hours raise the tier; the due bonus shows the tier's reward; the video grants nothing;
+	/// <summary>Flight hours raise the tier; the due bonus shows the tier's reward; the video grants nothing;
 	/// winBonus pays it and sets the next one 6 hours ahead.</summary>
 	[Fact]
 	public void TierRisesAndTheDueBonusIsPaid ()
@@ -191,7 +191,7 @@ public class MapTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 6: the skin shop shows the database prices (a million or more as "2.5M$"), buys a skin without
+	/// <summary>The skin shop shows the database prices (a million or more as "2.5M$"), buys a skin without
 	/// wearing it, chooses it on the next tap, closes with done; colorButton opens the "colors" scene.</summary>
 	[Fact]
 	public void SkinShopBuysAndChoosesASkin ()
@@ -221,7 +221,7 @@ public class MapTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 7: flight hours unlock missions (badge, lock icons, progress); cooldowns count down on screen; an
+	/// <summary>Flight hours unlock missions (badge, lock icons, progress); cooldowns count down on screen; an
 	/// unlocked mission starts, saves its cooldown, writes its settings and loads its level.</summary>
 	[Fact]
 	public void SpecialMissionsUnlockByHoursAndStart ()
@@ -244,7 +244,7 @@ public class MapTests
 		Play.NoErrors ();
 	}
 
-	/// <summary>Job 8: the first-mission guide shows once its conditions hold, pages with Next and Back, closes
+	/// <summary>The first-mission guide shows once its conditions hold, pages with Next and Back, closes
 	/// with Done, and is gone once the first mission has been flown.</summary>
 	[Fact]
 	public void FirstMissionGuidePagesAndCloses ()
@@ -276,7 +276,7 @@ public class MapTests
 		new[] { "Main Camera", "storeScript.StoreButton", "Main Camera", "storeScript.OkButton", "storeCanvas" },
 	};
 
-	/// <summary>Job 9: the first visit's map guide until done; each panel opens over the map and closes back to it;
+	/// <summary>The first visit's map guide until done; each panel opens over the map and closes back to it;
 	/// homeButton leaves for the main menu.</summary>
 	[Fact]
 	public void MapPanelsOpenAndCloseAndHomeLeaves ()
