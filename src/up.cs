@@ -10,7 +10,7 @@ public class up : MonoBehaviour {
 	int speedadd;
 
 	void Start () {
-		planeScript = GameObject.Find ("Cube").gameObject.GetComponent<plane> ();
+		planeScript = GameObject.Find ("Cube").GetComponent<plane> ();
 		// The throttle cap is 500 below the stored max speed, so 3000 gives 2500.
 		speed = PlayerPrefs.GetFloat ("speed")-500;
 		speedadd = PlayerPrefs.GetInt ("speedadd");
