@@ -672,23 +672,23 @@ public class logicS : MonoBehaviour
         {
             PlayerPrefs.SetInt("finishChinaJapan", 1);
 
-            Dictionary<string,string> tutorealEventDetails = new Dictionary<string, string>
+            Dictionary<string,string> tutorialEventDetails = new Dictionary<string, string>
 			{
 				{"tutorialStep", "33"}
 			};
 			
-			AnalyticsManager.LogEvent("tutorial", tutorealEventDetails);
+			AnalyticsManager.LogEvent("tutorial", tutorialEventDetails);
         }
         else if ((whatlevel == "israel - dubai" || whatlevel == "dubai - israel") && PlayerPrefs.GetInt("finishIsraelDubai", 0) != 1)
         {
             PlayerPrefs.SetInt("finishIsraelDubai", 1);
 
-            Dictionary<string,string> tutorealEventDetails = new Dictionary<string, string>
+            Dictionary<string,string> tutorialEventDetails = new Dictionary<string, string>
 			{
 				{"tutorialStep", "42"}
 			};
 			
-			AnalyticsManager.LogEvent("tutorial", tutorealEventDetails);
+			AnalyticsManager.LogEvent("tutorial", tutorialEventDetails);
         }
 		Application.LoadLevel("map");
 	}
@@ -768,7 +768,7 @@ public class logicS : MonoBehaviour
 	/// Four one-second count-ups run one after another. skipEndSeq ends them early, and the final
 	/// step sets it so later checks treat the sequence as done.
 	/// </summary>
-	IEnumerator finishSeq(float flightTimeTxt, int passMoneyTxt, int objctiveTxt, int TotalTxt){
+	IEnumerator finishSeq(float flightTimeTxt, int passMoneyTxt, int objectiveTxt, int TotalTxt){
 		
 		for(float t = 0f; t < 1f; t += Time.deltaTime){
 			clocktxt.text = ((int)Mathf.Lerp(0, flightTimeTxt, t)).ToString("f1");
@@ -787,7 +787,7 @@ public class logicS : MonoBehaviour
 		}
 		
 		for(float t = 0f; t < 1f; t += Time.deltaTime){
-			objmoneytxt.text = ((int)Mathf.Lerp(0, objctiveTxt, t)).ToString ();
+			objmoneytxt.text = ((int)Mathf.Lerp(0, objectiveTxt, t)).ToString ();
 			yield return null;
 			if(skipEndSeq){
 				yield break;
@@ -818,16 +818,16 @@ public class logicS : MonoBehaviour
 		
 		objtxt.text = PlayerPrefs.GetString("obj" + PlayerPrefs.GetInt("obj", 1), string.Empty);
 		objcomplete = objScript.objfunc();
-		int objctiveTxt;
+		int objectiveTxt;
 		if(objcomplete){
-			objctiveTxt = PlayerPrefs.GetInt("objcash", 100); 
+			objectiveTxt = PlayerPrefs.GetInt("objcash", 100); 
 			totalmoney += PlayerPrefs.GetInt("objcash", 100);
 			// Meeting the objective advances to the next objective and raises its reward by 50,
 			// for example 100 to 150.
 			PlayerPrefs.SetInt("obj", PlayerPrefs.GetInt("obj", 1) + 1);
 			PlayerPrefs.SetInt("objcash", PlayerPrefs.GetInt("objcash", 100) + 50);
 		}else{
-			objctiveTxt = 0;
+			objectiveTxt = 0;
 		}
 		totalmoney += (int)(happyNum * moneyMulti) + PlayerPrefs.GetInt("minmoney", 0);
 		flycan.SetActive(false);
@@ -887,7 +887,7 @@ public class logicS : MonoBehaviour
 
 		texts[textToUse].SetActive(true);
 		
-		StartCoroutine(finishSeq(flightTimeTxt, passMoneyTxt, objctiveTxt, TotalTxt));
+		StartCoroutine(finishSeq(flightTimeTxt, passMoneyTxt, objectiveTxt, TotalTxt));
 		
 		// These counters go up on every finished flight. setEngineFail needs enginefail of 10 or
 		// more, and the bird flock needs birds of 5 or more.

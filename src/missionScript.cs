@@ -55,7 +55,7 @@ public class missionScript : MonoBehaviour {
 	private DateTime[] CoolDownDates;
 
 	//Timer
-	private bool finishUnlockByHoures = false;
+	private bool finishUnlockByHours = false;
 	/// <summary>
 	/// Each entry is one countdown. num is the route index 0–9, txt is the label it drives, and
 	/// date is when the cooldown ends. As a struct, each entry is copied when read; Update only
@@ -95,9 +95,9 @@ public class missionScript : MonoBehaviour {
 		// The list and the date array must exist before the two loaders below fill them.
 		CoolDownDates = new DateTime[NUM_OF_MISSIONS];
 		getCoolDownDates ();
-		// unlockByHoures writes the specialN flags that ActivateNotif counts, so it must run
+		// unlockByHours writes the specialN flags that ActivateNotif counts, so it must run
 		// first.
-		unlockByHoures ();
+		unlockByHours ();
 		ActivateNotif ();
 	}
 
@@ -138,7 +138,7 @@ public class missionScript : MonoBehaviour {
 	/// For each route, either unlocks it by hours, activates its countdown label and adds it to
 	/// missionsList, or writes its hours progress. Routes are handled in index order.
 	/// </summary>
-	private void unlockByHoures()
+	private void unlockByHours()
 	{
 		// Thresholds are inclusive: with 70 hours logged, route 2 (threshold 70) unlocks. This
 		// method only ever sets the flag to 1, so a route never re-locks here.
@@ -291,7 +291,7 @@ public class missionScript : MonoBehaviour {
 		}
 		// Update shows nothing until this flag is set, so the list is complete before the first
 		// countdown frame.
-		finishUnlockByHoures = true;
+		finishUnlockByHours = true;
 	}
 	
 	/// <summary>
@@ -1113,9 +1113,9 @@ public class missionScript : MonoBehaviour {
 	/// Refreshes each countdown label while the window is open.
 	/// </summary>
 	void Update () {
-		// Both conditions are needed. missionsList is complete only after unlockByHoures, and the
+		// Both conditions are needed. missionsList is complete only after unlockByHours, and the
 		// labels need refreshing only while the window is open.
-		if (mapLogic.instance.MissionOpen && finishUnlockByHoures == true)
+		if (mapLogic.instance.MissionOpen && finishUnlockByHours == true)
 		{
 			if (missionsList.Count > 0)
 			{
